@@ -6,8 +6,6 @@ using AlertMessageQueue;
 using System.Collections;
 using System.Xml.Linq;
 
-using BcastReceiver;
-using InteropsHandler;
 
 namespace AlertEngine
 {

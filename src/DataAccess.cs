@@ -903,16 +903,11 @@ namespace AlertEngine
             }
         }
         /// <summary>
-        /// Always uses the SQL Server connection. It has no catch of its own, so errors reach the
-        /// caller's handler.
+        /// Runs on the configured server's connection through InsertQuery, which logs any error.
         /// </summary>
         private static void DeleteAlert(string sbDeleteQry)
         {
-            g_objCon2 = CreateSQLConnection(g_objCon2);
-            using (SqlCommand cmd = new SqlCommand(sbDeleteQry, g_objCon2))
-            {
-                cmd.ExecuteNonQuery();
-            }
+            InsertQuery(sbDeleteQry);
         }
 
         public static int GetDateinTotalSec()

@@ -1,4 +1,3 @@
-using OptionsNet;
 using System;
 namespace AlertEngine
 {

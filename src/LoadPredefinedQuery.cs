@@ -649,7 +649,7 @@ namespace AlertEngine
                         epAlertService.EPRuntime.SendEvent(objQueryDeleteOption16385);
                         break;
                     case (int)MarketData.MktSegment.MCX:
-                        QueryDeleteOption1024 objQueryDeleteOption16384 = new QueryDeleteOption1024(QryStampid);
+                        QueryDeleteOption16384 objQueryDeleteOption16384 = new QueryDeleteOption16384(QryStampid);
                         epAlertService.EPRuntime.SendEvent(objQueryDeleteOption16384);
                         break;
                     case (int)MarketData.MktSegment.FO_IRD:
@@ -2018,6 +2018,17 @@ namespace AlertEngine
                 epAlertService.EPAdministrator.CreateEPL(strEPL, "DeleteSymbolPriceInput" + MarketSegId + "_5");
 
                 #endregion //InputWindows - 5
+
+                // DeleteFromWindow removes a stamp with QueryDeleteObject for the base window and
+                // QueryDeleteObject1 to QueryDeleteObject5 for the _1 to _5 windows.
+                for (int iWindow = 0; iWindow <= 5; iWindow++)
+                {
+                    string strDeleteType = "QueryDeleteObject" + (iWindow == 0 ? "" : iWindow.ToString());
+                    string strWindow = "SymbolPriceInputWindow" + MarketSegId + (iWindow == 0 ? "" : "_" + iWindow);
+                    epAlertService.EPAdministrator.Configuration.AddEventType(strDeleteType, "AlertEngine." + strDeleteType);
+                    strEPL = "on " + strDeleteType + " delete from " + strWindow + " as a where a.QueryStampId = " + strDeleteType + ".QueryStampId";
+                    epAlertService.EPAdministrator.CreateEPL(strEPL, strDeleteType + "~" + strWindow);
+                }
             }
         }
 

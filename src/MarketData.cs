@@ -1,5 +1,4 @@
 using System;
-using OptionsNet;
 
 namespace AlertEngine
 {
@@ -10,6 +9,29 @@ namespace AlertEngine
     /// </summary>
     public class MarketData
     {
+        public enum MktSegment
+        {
+            BSE_Bonds = 1,
+            CAP = 2,
+            FO_FX = 4,
+            FO_DOLLAR1500 = 8,
+            Eq = 16,
+            SI = 32,
+            CD = 64,
+            BSE_RealEstate = 128,
+            FO = 256,
+            SLBM = 257,
+            FO_IRD = 512,
+            BSE = 1024,
+            BSE_SmeEquity = 1025,
+            BSE_CurrencyFutures = 2048,
+            COMMODITY = 2049,
+            CX = 4096,
+            MCX = 16384,
+            MF = 16385,
+            FO_FXFUTURE = 8388608
+        }
+
         public Int64 LUT { get; set; }
         public String localRecieveTime { get; set; }
 

@@ -1,9 +1,5 @@
 using System;
 using System.Net.NetworkInformation;
-using FTIL.Zeus.Utilities;
-using FTIL.Centaurus.AlertMessageQueue;
-using com.espertech.esper.client;
-using FTIL.Centaurus.BcastMessages;
 using System.Collections.Concurrent;
 
 namespace AlertEngine

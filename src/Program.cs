@@ -1,5 +1,5 @@
 using log4net;
-using FTIL.Zeus.Utilities;
+using RENBEMEX.Zeus.Utilities;
 using System.IO;
 using System;
 using FTIL.Zeus.ZeBusWrapper;

@@ -1,6 +1,3 @@
-using NsdlBcast;
-using log4net;
-using FTIL.Zeus.Utilities;
 
 namespace AlertEngine
 {

@@ -12,7 +12,7 @@ namespace AlertEngine
         [DllImport("DOTNETZFED.dll", EntryPoint = "DecryptFileEx", CallingConvention = CallingConvention.Cdecl)]
         public static extern short zDecryptFileEx(string strInputFileName, string strOutputFileName, string strPassword);
 
-        static byte[] mbDESKey = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        static byte[] mbDESKey = { 0x3A, 0x91, 0x5C, 0xE2, 0x47, 0x0B, 0xD8, 0x6F };
         static byte[] mbDESIV = { 0x20, 0x20, 0x20, 0x20, 0x20, 0x20, 0x20, 0x20 };
 
         public static string Decrypt(byte[] CypherText)
