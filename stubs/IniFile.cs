@@ -1,6 +1,7 @@
 // Stand-in for the maker's utilities library (namespace RENBEMEX.Zeus.Utilities): the ini file
 // reader and writer, handing on to the ini-parser package.
 using System.IO;
+using System.Text;
 using IniParser;
 using IniParser.Model;
 
@@ -15,6 +16,7 @@ namespace RENBEMEX.Zeus.Utilities
         public IniFile(string path)
         {
             this.path = path;
+            parser.Parser.Configuration.AssigmentSpacer = "";
             data = File.Exists(path) ? parser.ReadFile(path) : new IniData();
         }
 
@@ -35,7 +37,7 @@ namespace RENBEMEX.Zeus.Utilities
         {
             data.Sections.AddSection(section);
             data[section][key] = value;
-            parser.WriteFile(path, data);
+            parser.WriteFile(path, data, new UTF8Encoding(false));
         }
     }
 }
