@@ -33,6 +33,7 @@ namespace AlertEngine.Tests
         Process process;
         readonly StringBuilder console = new StringBuilder();
         PullSocket textConsumer, structConsumer;
+        PushSocket requests;
         Thread consumerThread;
         volatile bool consuming;
         public readonly BlockingCollection<string> Texts = new BlockingCollection<string>();
@@ -96,6 +97,8 @@ namespace AlertEngine.Tests
             textConsumer.Connect(Endpoint(3));
             structConsumer = new PullSocket();
             structConsumer.Connect(Endpoint(2));
+            requests = new PushSocket();
+            requests.Connect(Endpoint(1));
             consuming = true;
             consumerThread = new Thread(() =>
             {
@@ -118,6 +121,7 @@ namespace AlertEngine.Tests
         {
             consuming = false;
             if (consumerThread != null) consumerThread.Join();
+            if (requests != null) requests.Dispose();
             if (process != null && !process.HasExited)
             {
                 process.Kill();
@@ -133,12 +137,8 @@ namespace AlertEngine.Tests
         /// <summary>Pushes one client request onto the engine's read endpoint.</summary>
         public void Send(clsStructs.tagNesperPredefinedMultipleAlert request)
         {
-            using (var push = new PushSocket())
-            {
-                push.Options.Linger = TimeSpan.FromSeconds(2);
-                push.Connect(Endpoint(1));
-                push.SendFrame(clsStructs.GetBytesFromStruct(request));
-            }
+            lock (requests)
+                requests.SendFrame(clsStructs.GetBytesFromStruct(request));
         }
 
         public void Broadcast(byte[] datagram)
