@@ -156,3 +156,43 @@ namespace AlertEngine.Tests
         }
     }
 }
+
+namespace AlertEngine.Tests
+{
+    public class OutputSettingTests
+    {
+        [Fact]
+        public void WithStructOutputAnAlertGoesToTheClientAsAResultStruct()
+        {
+            Db.Instruments(121);
+            using (var engine = new Engine(5660, "STRING_OR_STRUCT=0").Start())
+            {
+                AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-STRUCT", 3001, new long[] { 16, 121, 245000 }));
+                engine.Broadcast(Ticks.Equity(121, 246000));
+
+                clsStructs.tagNesperAlertResult result;
+                Assert.True(engine.Results.TryTake(out result, 10000), engine.AlertLog);
+                Assert.Equal(new object[] { "D-STRUCT", "G1", 300116UL, 121, (short)4, (short)1024, 16 },
+                    new object[] { result.DealerId, result.GroupCode, result.QueryStampId, result.Token, result.AlertSubscriptionType, result.tagMsgeHeader.MsgCode, result.tagMsgeHeader.MarketSegmentId });
+                Assert.Contains(": LTP 2460.00 has crossed above 2450.00 LUT :: ", result.strResult);
+                Assert.Null(engine.NextText("D-STRUCT", 1000));
+            }
+        }
+
+        [Fact]
+        public void WithShortSegmentsA24ByteHeaderIsWidened()
+        {
+            Db.Instruments(122);
+            using (var engine = new Engine(5670, "SHORT_MARKET_SEGMENT=1").Start())
+            {
+                AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-SHORT", 3001, new long[] { 16, 122, 245000 }));
+
+                // The feed's header carries the segment in two bytes: drop the upper two.
+                var tick = Ticks.Equity(122, 246000).ToList();
+                tick.RemoveRange(24, 2);
+                engine.Broadcast(tick.ToArray());
+                Assert.Contains(": LTP 2460.00 has crossed above 2450.00|3001@16@122@", engine.NextText("D-SHORT"));
+            }
+        }
+    }
+}
