@@ -309,7 +309,7 @@ namespace com.espertech.esper.client
             Expr left = ParseAnd();
             while (AcceptKeyword("or"))
             {
-                left = new OrExpr(left, ParseAnd());
+                left = new LogicalExpr(left, ParseAnd(), false);
             }
             return left;
         }
@@ -319,7 +319,7 @@ namespace com.espertech.esper.client
             Expr left = ParseNot();
             while (AcceptKeyword("and"))
             {
-                left = new AndExpr(left, ParseNot());
+                left = new LogicalExpr(left, ParseNot(), true);
             }
             return left;
         }
@@ -808,15 +808,18 @@ namespace com.espertech.esper.client
         }
     }
 
-    internal sealed class AndExpr : Expr
+    /// <summary>and / or: stops at the first operand that decides (false for and, true for or).</summary>
+    internal sealed class LogicalExpr : Expr
     {
         private readonly Expr left;
         private readonly Expr right;
+        private readonly bool deciding;
 
-        internal AndExpr(Expr left, Expr right)
+        internal LogicalExpr(Expr left, Expr right, bool isAnd)
         {
             this.left = left;
             this.right = right;
+            deciding = !isAnd;
         }
 
         internal override void Bind(StreamSpec[] streams, EplParser parser)
@@ -828,49 +831,16 @@ namespace com.espertech.esper.client
         internal override object Evaluate(object[] events)
         {
             bool? first = ToLogical(left.Evaluate(events));
-            if (first == false)
+            if (first == deciding)
             {
-                return false;
+                return deciding;
             }
             bool? second = ToLogical(right.Evaluate(events));
-            if (second == false)
+            if (second == deciding)
             {
-                return false;
+                return deciding;
             }
-            return first == null || second == null ? null : (object)true;
-        }
-    }
-
-    internal sealed class OrExpr : Expr
-    {
-        private readonly Expr left;
-        private readonly Expr right;
-
-        internal OrExpr(Expr left, Expr right)
-        {
-            this.left = left;
-            this.right = right;
-        }
-
-        internal override void Bind(StreamSpec[] streams, EplParser parser)
-        {
-            left.Bind(streams, parser);
-            right.Bind(streams, parser);
-        }
-
-        internal override object Evaluate(object[] events)
-        {
-            bool? first = ToLogical(left.Evaluate(events));
-            if (first == true)
-            {
-                return true;
-            }
-            bool? second = ToLogical(right.Evaluate(events));
-            if (second == true)
-            {
-                return true;
-            }
-            return first == null || second == null ? null : (object)false;
+            return first == null || second == null ? null : (object)!deciding;
         }
     }
 
