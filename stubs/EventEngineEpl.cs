@@ -808,24 +808,33 @@ namespace com.espertech.esper.client
         }
     }
 
-    /// <summary>and / or: stops at the first operand that decides (false for and, true for or).</summary>
-    internal sealed class LogicalExpr : Expr
+    /// <summary>An operator over two operands, bound to the same streams.</summary>
+    internal abstract class BinaryExpr : Expr
     {
-        private readonly Expr left;
-        private readonly Expr right;
-        private readonly bool deciding;
+        protected readonly Expr left;
+        protected readonly Expr right;
 
-        internal LogicalExpr(Expr left, Expr right, bool isAnd)
+        protected BinaryExpr(Expr left, Expr right)
         {
             this.left = left;
             this.right = right;
-            deciding = !isAnd;
         }
 
         internal override void Bind(StreamSpec[] streams, EplParser parser)
         {
             left.Bind(streams, parser);
             right.Bind(streams, parser);
+        }
+    }
+
+    /// <summary>and / or: stops at the first operand that decides (false for and, true for or).</summary>
+    internal sealed class LogicalExpr : BinaryExpr
+    {
+        private readonly bool deciding;
+
+        internal LogicalExpr(Expr left, Expr right, bool isAnd) : base(left, right)
+        {
+            deciding = !isAnd;
         }
 
         internal override object Evaluate(object[] events)
@@ -869,23 +878,13 @@ namespace com.espertech.esper.client
     /// Numbers of any type compare as double, strings ordinally, anything else only for
     /// (in)equality with Equals.
     /// </summary>
-    internal sealed class CompareExpr : Expr
+    internal sealed class CompareExpr : BinaryExpr
     {
         private readonly string op;
-        private readonly Expr left;
-        private readonly Expr right;
 
-        internal CompareExpr(string op, Expr left, Expr right)
+        internal CompareExpr(string op, Expr left, Expr right) : base(left, right)
         {
             this.op = op;
-            this.left = left;
-            this.right = right;
-        }
-
-        internal override void Bind(StreamSpec[] streams, EplParser parser)
-        {
-            left.Bind(streams, parser);
-            right.Bind(streams, parser);
         }
 
         internal override object Evaluate(object[] events)
@@ -939,23 +938,13 @@ namespace com.espertech.esper.client
     }
 
     /// <summary>+ - * / on numbers, computed as double.</summary>
-    internal sealed class ArithmeticExpr : Expr
+    internal sealed class ArithmeticExpr : BinaryExpr
     {
         private readonly char op;
-        private readonly Expr left;
-        private readonly Expr right;
 
-        internal ArithmeticExpr(char op, Expr left, Expr right)
+        internal ArithmeticExpr(char op, Expr left, Expr right) : base(left, right)
         {
             this.op = op;
-            this.left = left;
-            this.right = right;
-        }
-
-        internal override void Bind(StreamSpec[] streams, EplParser parser)
-        {
-            left.Bind(streams, parser);
-            right.Bind(streams, parser);
         }
 
         internal override object Evaluate(object[] events)
