@@ -65,6 +65,21 @@ namespace AlertEngine.Tests
 
         public Engine Start()
         {
+            // Now and then Xvfb refuses a new client and the engine stops before it starts: start it again.
+            for (int attempt = 1; attempt < 3 && !Launch() && AlertLog.Contains("Could not open display"); attempt++)
+            {
+                process.Kill();
+                process.WaitForExit();
+                File.Delete(Path.Combine(WorkDir, "AlertLog.txt"));
+                lock (console) console.Clear();
+            }
+            Assert.True(Console.Contains("Alert Engine started successfully"), "the engine did not start:\n" + Console + AlertLog);
+            StartConsumers();
+            return this;
+        }
+
+        bool Launch()
+        {
             var info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(BinDir, "AlertEngine.exe") + "\"")
             {
                 WorkingDirectory = WorkDir,
@@ -79,9 +94,8 @@ namespace AlertEngine.Tests
             process.ErrorDataReceived += (s, e) => { lock (console) console.AppendLine(e.Data); };
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
-            Assert.True(WaitFor(() => Console.Contains("Alert Engine started successfully"), 60000), "the engine did not start:\n" + Console + AlertLog);
-            StartConsumers();
-            return this;
+            return WaitFor(() => Console.Contains("Alert Engine started successfully") || AlertLog.Contains("Could not open display"), 60000)
+                && Console.Contains("Alert Engine started successfully");
         }
 
         public void Restart()

@@ -57,7 +57,8 @@ namespace AlertEngine.Tests
             ulong stamp = Convert.ToUInt64(Stored("S-UPD")[1]);
 
             engine.Send(Request.Make(Request.Update, "S-UPD", 3001, new long[] { 16, 112, 250000 }, recurring: true, stamp: stamp));
-            Assert.True(Engine.WaitFor(() => Stored("S-UPD") != null && (string)Stored("S-UPD")[4] == "250000"), engine.AlertLog);
+            // The update deletes the row and stores the new one with the next flush.
+            Assert.True(Engine.WaitFor(() => { object[] row = Stored("S-UPD"); return row != null && (string)row[4] == "250000"; }), engine.AlertLog);
             Assert.Equal(stamp, Convert.ToUInt64(Stored("S-UPD")[1]));
 
             engine.Broadcast(Ticks.Equity(112, 246000));
