@@ -475,7 +475,8 @@ namespace AlertEngine
                     {
                         KeyValuePair<long, clsDealerId> objTemp1 = objTemp.FirstOrDefault();
                         objDelTemp = objTemp1.Value.dictDealerInfo.Where(c => c.Key == objMultiAlertReq.DealerId);
-                        if (objDelTemp != null)
+                        // Only a dealer subscribed under the matched key may delete it.
+                        if (objDelTemp.Any())
                         {
                             //query with parameters and number is not null and common for all dealer
                             if (Program.objLoadPredefinedQuery.dictInputAlertQuery.ContainsKey(objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId))
@@ -519,8 +520,9 @@ namespace AlertEngine
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ErrorLog.WriteLog(ex.GetBaseException().ToString());
             }
         }
 
@@ -552,12 +554,12 @@ namespace AlertEngine
                             //for lower frame user-defined on input data
                             StringBuilder sbFormat = new StringBuilder();
 
-                            //First add DealerGroup in Dictionary 
+                            //First add DealerGroup in Dictionary, under the stamp id the entry is kept by
                             clsDealerId objDealer;
-                            if (!Program.objLoadPredefinedQuery.objDictPredefinedQuery.dictPredefinedId.TryGetValue(objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId, out objDealer))
+                            if (!Program.objLoadPredefinedQuery.objDictPredefinedQuery.dictPredefinedId.TryGetValue(idKey, out objDealer))
                             {
                                 objDealer = new clsDealerId(objMultiAlertReq.GroupCode, objMultiAlertReq.strRemark, objMultiAlertReq.AlertQuery[iQueryCount].AlertSubscriptionType);
-                                Program.objLoadPredefinedQuery.objDictPredefinedQuery.dictPredefinedId.Add(objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId, objDealer);
+                                Program.objLoadPredefinedQuery.objDictPredefinedQuery.dictPredefinedId.Add(idKey, objDealer);
                             }
 
                             clsMketSegId objdictMktSegId;
@@ -610,9 +612,9 @@ namespace AlertEngine
                                 //Insert query with input
                                 for (int iToken = 0; iToken < objMultiAlertReq.NoOfTokens; iToken++)
                                 {
-                                    // sbFormat is not cleared between tokens. Each iteration
-                                    // appends another formatted copy, and strEPL then takes the
-                                    // whole accumulated text.
+                                    // sbFormat is cleared for each token, so strEPL takes one
+                                    // formatted copy.
+                                    sbFormat.Clear();
                                     sbFormat.AppendFormat(CondExpBCast, objMultiAlertReq.AlertQuery[iQueryCount].QueryInputs[0]);
 
                                     clsQueryInfo objClsQueryInfo;

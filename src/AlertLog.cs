@@ -71,6 +71,14 @@ namespace AlertEngine
                 {
                     if (sbAlertLog.Length > 0)
                     {
+                        // Prefixes the insert keyword and drops the trailing comma left by the
+                        // last appended row; e.g. "(1,2,3,4,'a'),(5,6,7,8,'b')," becomes "insert
+                        // into ... values (1,2,3,4,'a'),(5,6,7,8,'b')".
+                        strSql = "insert into tbl_NesperAlertResult values " + sbAlertLog.ToString(0, sbAlertLog.Length - 1);
+                        // A failed write keeps the rows buffered, and the timer's next tick writes
+                        // them with any rows added meanwhile.
+                        if (!DataAccess.ExecuteQuery(strSql))
+                            return;
                         // The timer is rebuilt after every flush, so the next tick comes a full
                         // period after this write rather than on the old schedule.
                         if (timerAlertLog != null)
@@ -78,15 +86,8 @@ namespace AlertEngine
                             timerAlertLog.Dispose();
                             timerAlertLog = null;
                         }
-                        // Prefixes the insert keyword and drops the trailing comma left by the
-                        // last appended row; e.g. "(1,2,3,4,'a'),(5,6,7,8,'b')," becomes "insert
-                        // into ... values (1,2,3,4,'a'),(5,6,7,8,'b')".
-                        strSql = sbAlertLog.Insert(0, "insert into tbl_NesperAlertResult values ").ToString().Remove(sbAlertLog.Length - 1);
                         sbAlertLog.Clear();
                         InitializeTimer();
-                        DataAccess.ExecuteQuery(strSql);
-                        // The counter is reset only after the database call returns; if it throws,
-                        // the buffer is already cleared but the counter keeps its count.
                         intAlertLogCounter = 0;
                     }
                 }

@@ -284,11 +284,12 @@ namespace AlertEngine
                             SqlDataAdapter adp = new SqlDataAdapter(cmd);
                             ds = new DataSet();
                             adp.Fill(ds);
+                            // The shared connection is closed after each fill, under the lock so
+                            // that no other fill is using it. Next time it is not null, so
+                            // CreateSQLConnection is skipped, and Fill opens and closes it again by
+                            // itself.
+                            g_objCon.Close();
                         }
-                        // The shared connection is closed after each fill. Next time it is not
-                        // null, so CreateSQLConnection is skipped, and Fill opens and closes it
-                        // again by itself.
-                        g_objCon.Close();
                         return ds;
                     case "MYSQL":
                         if (g_objMySqlCon == null)
@@ -304,8 +305,8 @@ namespace AlertEngine
                             ds1 = new DataSet();
                             adp1.Fill(ds1);
                             adp1.Dispose();
+                            g_objMySqlCon.Close();
                         }
-                        g_objMySqlCon.Close();
                         return ds1;
                 }
                 // Reached only when DBServerName matches neither server.
@@ -352,7 +353,10 @@ namespace AlertEngine
         #endregion
 
         #region //EXECUTE QUERY
-        internal static void ExecuteQuery(string strQuery)
+        /// <summary>
+        /// Returns false when the statement failed; the error is logged.
+        /// </summary>
+        internal static bool ExecuteQuery(string strQuery)
         {
             try
             {
@@ -380,10 +384,12 @@ namespace AlertEngine
                         }
                         break;
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 ErrorLog.WriteLog(strQuery + "\n" + ex.GetBaseException().ToString());
+                return false;
             }
 
         }
@@ -755,15 +761,28 @@ namespace AlertEngine
         {
             try
             {
-                g_objCon2 = CreateSQLConnection(g_objCon2);
-                if (g_objCon2 != null)
+                switch (DBServerName)
                 {
-                    using (SqlCommand cmd = new SqlCommand(strQuery.ToString(), g_objCon2))
-                    {
-                        SqlParameter sqlParameter = cmd.Parameters.Add("@StructureInfo", SqlDbType.VarBinary, Int32.MaxValue);
-                        sqlParameter.Value = byteStruct;
-                        cmd.ExecuteNonQuery();
-                    }
+                    case "SQLSERVER":
+                        g_objCon2 = CreateSQLConnection(g_objCon2);
+                        if (g_objCon2 != null)
+                        {
+                            using (SqlCommand cmd = new SqlCommand(strQuery.ToString(), g_objCon2))
+                            {
+                                SqlParameter sqlParameter = cmd.Parameters.Add("@StructureInfo", SqlDbType.VarBinary, Int32.MaxValue);
+                                sqlParameter.Value = byteStruct;
+                                cmd.ExecuteNonQuery();
+                            }
+                        }
+                        break;
+                    case "MYSQL":
+                        g_objMySqlCon2 = CreateMySQLConnection(g_objMySqlCon2);
+                        using (MySqlCommand cmd = new MySqlCommand(strQuery.ToString(), g_objMySqlCon2))
+                        {
+                            cmd.Parameters.Add("@StructureInfo", MySqlDbType.VarBinary).Value = byteStruct;
+                            cmd.ExecuteNonQuery();
+                        }
+                        break;
                 }
             }
             catch (Exception ex)
@@ -801,18 +820,21 @@ namespace AlertEngine
                     DeleteAlert(sbUpdateQry.ToString());
                     if (Program.iLogFlag == 1)
                     {
-                        sbLogQuery.AppendFormat("(Update Delete GroupCode:{0},DealerId:'{1}',QueryId:'{2}',QueryStampId:{3}),", structReq.GroupCode.ToString(), structReq.DealerId.ToString(), queryID, singleQuery.QueryStampId);
-                        ErrorLog.WriteLog(sbLogQuery.ToString());
-                        sbLogQuery.Clear();
+                        // The shared log builder is used under the same lock as on the insert path.
+                        lock (sbInsertQuery)
+                        {
+                            sbLogQuery.AppendFormat("(Update Delete GroupCode:{0},DealerId:'{1}',QueryId:'{2}',QueryStampId:{3}),", structReq.GroupCode.ToString(), structReq.DealerId.ToString(), queryID, singleQuery.QueryStampId);
+                            ErrorLog.WriteLog(sbLogQuery.ToString());
+                            sbLogQuery.Clear();
+                        }
                     }
 
                     StringBuilder sbQryIP = new StringBuilder();
 
                     if (queryID >= Program.objAddOnlineSubscription.OptMin && queryID <= Program.objAddOnlineSubscription.OptMax)//Opriton Alert
                     {
-                        // foreach converts each input to int. This works for the long elements
-                        // only while each value fits in an int.
-                        foreach (int iQryIP in singleQuery.QueryInputs)
+                        // Each input is kept as a long, as on the insert path.
+                        foreach (long iQryIP in singleQuery.QueryInputs)
                         {
                             sbQryIP.Append(iQryIP.ToString() + "|");
                         }
@@ -858,9 +880,12 @@ namespace AlertEngine
                         sbDeleteQury.AppendFormat(DeleteAlertQuery, EscapeSqlValue(structReq.GroupCode), EscapeSqlValue(structReq.DealerId), structReq.AlertQuery[iQueryCount].PreDefinedQueryId, structReq.AlertQuery[iQueryCount].QueryStampId);
                         if (Program.iLogFlag == 1)
                         {
-                            sbLogQuery.AppendFormat("(Delete GroupCode:{0},DealerId:'{1}',QueryId:'{2}',QueryStampId:{3},Remarks:{4}),", structReq.GroupCode.ToString(), structReq.DealerId.ToString(), structReq.AlertQuery[iQueryCount].PreDefinedQueryId, structReq.AlertQuery[iQueryCount].QueryStampId, structReq.strRemark);
-                            ErrorLog.WriteLog(sbLogQuery.ToString());
-                            sbLogQuery.Clear();
+                            lock (sbInsertQuery)
+                            {
+                                sbLogQuery.AppendFormat("(Delete GroupCode:{0},DealerId:'{1}',QueryId:'{2}',QueryStampId:{3},Remarks:{4}),", structReq.GroupCode.ToString(), structReq.DealerId.ToString(), structReq.AlertQuery[iQueryCount].PreDefinedQueryId, structReq.AlertQuery[iQueryCount].QueryStampId, structReq.strRemark);
+                                ErrorLog.WriteLog(sbLogQuery.ToString());
+                                sbLogQuery.Clear();
+                            }
                         }
                         
                         break;
@@ -889,9 +914,12 @@ namespace AlertEngine
                         sbDeleteQury.AppendFormat(DeletePredefAlertQuery, EscapeSqlValue(structReq.GroupCode), EscapeSqlValue(structReq.DealerId), structReq.AlertQuery[iQueryCount].PreDefinedQueryId, structReq.AlertQuery[iQueryCount].QueryStampId, structReq.AlertQuery[iQueryCount].QueryInputs[1], structReq.AlertQuery[iQueryCount].QueryInputs[0]);
                         if (Program.iLogFlag == 1)
                         {
-                            sbLogQuery.AppendFormat("(Delete GroupCode:{0},DealerId:'{1}',PredefinedQueryId:'{2}',QueryStampId:{3},Token:{4},MarketSegmentId:{5}),", structReq.GroupCode.ToString(), structReq.DealerId.ToString(), structReq.AlertQuery[iQueryCount].PreDefinedQueryId, structReq.AlertQuery[iQueryCount].QueryStampId, structReq.AlertQuery[iQueryCount].QueryInputs[1], structReq.AlertQuery[iQueryCount].QueryInputs[0]);
-                            ErrorLog.WriteLog(sbLogQuery.ToString());
-                            sbLogQuery.Clear();
+                            lock (sbInsertQuery)
+                            {
+                                sbLogQuery.AppendFormat("(Delete GroupCode:{0},DealerId:'{1}',PredefinedQueryId:'{2}',QueryStampId:{3},Token:{4},MarketSegmentId:{5}),", structReq.GroupCode.ToString(), structReq.DealerId.ToString(), structReq.AlertQuery[iQueryCount].PreDefinedQueryId, structReq.AlertQuery[iQueryCount].QueryStampId, structReq.AlertQuery[iQueryCount].QueryInputs[1], structReq.AlertQuery[iQueryCount].QueryInputs[0]);
+                                ErrorLog.WriteLog(sbLogQuery.ToString());
+                                sbLogQuery.Clear();
+                            }
                         }
                         break;
                 }

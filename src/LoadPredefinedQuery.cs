@@ -114,7 +114,6 @@ namespace AlertEngine
         /// </summary>
         bool isExecute = false;
         bool ISDeleteOptionExecute = false;
-        bool blnPredefineddeleteExecute = false;
 
         byte[] StructureInfo;
         bool IsHeaderInitialized = false;
@@ -254,13 +253,12 @@ namespace AlertEngine
             LoadQueryInNesper();
 
             ErrorLog.WriteLog("Database query has been loaded.");
+            // objAlertLog is assigned before the price feed starts, so the first match finds it.
+            objAlertLog = new AlertLog(elePredefinedQueryXMLObject);
             // The price feed is wired last. Its events go to objMsgbcastQueue, which pushes them
             // into the engine, so every rule statement is already in place when the first price
             // arrives.
             InitializeBcast(piniNesper);
-            // objAlertLog is assigned only here, after the price feed has started. Any match
-            // handled before this line would find objAlertLog still null.
-            objAlertLog = new AlertLog(elePredefinedQueryXMLObject);
         }
 
         #endregion // Constructor
@@ -1089,87 +1087,92 @@ namespace AlertEngine
         {
             try
             {
-                longDate = DataAccess.GetDateinTotalSec();
-
-                ///Handles events from Nesper
-                e = (obj as UpdateEventArgs);
-                // Split on the tilde drops the segment suffix. A name without a tilde also works,
-                // as with statements from AddQuery.
-                Queryid = Convert.ToUInt32(e.Statement.Name.Split('~')[0]);
-                ebean = e.NewEvents;
-
-                Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
-                objMarket = ((((Dictionary<string, Object>)objUserInfo.First).ElementAt(1).Value as EventBean).Underlying as MarketData);
-                Result1 = objUserInfo.Second["Result"].ToString();
-
-                // Reset once per engine update, not per row. At most one log entry and one window
-                // delete happen for the whole update.
-                blnFlagShowAlertWriteInlog = false;
-
-                string localrecvtime = objMarket.localRecieveTime;
-
-                string strResult = GetResultString(Result1, objMarket, 0, localrecvtime);
-
-                for (int i = 0; i < e.NewEvents.Length; i++)
+                // The same lock as the other alert handlers, since the same dictionaries are read
+                // and changed here.
+                lock (objDictPredefinedQuery)
                 {
-                    Pair<object, IDictionary<string, object>> objI = ebean[i].Underlying as Pair<object, IDictionary<string, object>>;
-                    Dictionary<string, object> objRuleI = objI.First as Dictionary<string, object>;
-                    EventBean objEventbeanI = objRuleI.ElementAt(0).Value as EventBean;
+                    longDate = DataAccess.GetDateinTotalSec();
 
-                    objOptionSymbol = (SymbolPriceParent)objEventbeanI.Underlying;
+                    ///Handles events from Nesper
+                    e = (obj as UpdateEventArgs);
+                    // Split on the tilde drops the segment suffix. A name without a tilde also works,
+                    // as with statements from AddQuery.
+                    Queryid = Convert.ToUInt32(e.Statement.Name.Split('~')[0]);
+                    ebean = e.NewEvents;
 
-                    if (objOptionSymbol.PredefinedQueryId == (long)Queryid)
+                    Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
+                    objMarket = ((((Dictionary<string, Object>)objUserInfo.First).ElementAt(1).Value as EventBean).Underlying as MarketData);
+                    Result1 = objUserInfo.Second["Result"].ToString();
+
+                    // Reset once per engine update, not per row. At most one log entry and one window
+                    // delete happen for the whole update.
+                    blnFlagShowAlertWriteInlog = false;
+
+                    string localrecvtime = objMarket.localRecieveTime;
+
+                    string strResult = GetResultString(Result1, objMarket, 0, localrecvtime);
+
+                    for (int i = 0; i < e.NewEvents.Length; i++)
                     {
-                        clsDealerId objDealerId;
-                        if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(objOptionSymbol.PredefinedQueryId, out objDealerId))
+                        Pair<object, IDictionary<string, object>> objI = ebean[i].Underlying as Pair<object, IDictionary<string, object>>;
+                        Dictionary<string, object> objRuleI = objI.First as Dictionary<string, object>;
+                        EventBean objEventbeanI = objRuleI.ElementAt(0).Value as EventBean;
+
+                        objOptionSymbol = (SymbolPriceParent)objEventbeanI.Underlying;
+
+                        if (objOptionSymbol.PredefinedQueryId == (long)Queryid)
                         {
-                            for (int i1 = 0; i1 < objDealerId.dictDealerInfo.Count; i1++)
+                            clsDealerId objDealerId;
+                            if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(objOptionSymbol.PredefinedQueryId, out objDealerId))
                             {
-                                clsMketSegId sObjInfo = objDealerId.dictDealerInfo.ElementAt(i1).Value;
-
-                                clsQueryInfo objQueryInfo;
-                                TokenInfo objTokeno;
-
-                                if (sObjInfo.dictMktSegInfo.TryGetValue(objMarket.MarketSegment, out objQueryInfo) && objQueryInfo.dictTokenInfo.TryGetValue(objMarket.Token, out objTokeno))
+                                for (int i1 = 0; i1 < objDealerId.dictDealerInfo.Count; i1++)
                                 {
-                                    if (!blnFlagShowAlertWriteInlog)
-                                    {
-                                        objAlertLog.AddInLog(e.Statement.Name, objMarket.Token, objMarket.MarketSegment, longDate, strResult);
+                                    clsMketSegId sObjInfo = objDealerId.dictDealerInfo.ElementAt(i1).Value;
 
-                                        // The window row is deleted inside the log-once block, so
-                                        // it happens once per update, keyed by rule id, segment
-                                        // and token.
+                                    clsQueryInfo objQueryInfo;
+                                    TokenInfo objTokeno;
+
+                                    if (sObjInfo.dictMktSegInfo.TryGetValue(objMarket.MarketSegment, out objQueryInfo) && objQueryInfo.dictTokenInfo.TryGetValue(objMarket.Token, out objTokeno))
+                                    {
+                                        if (!blnFlagShowAlertWriteInlog)
+                                        {
+                                            objAlertLog.AddInLog(e.Statement.Name, objMarket.Token, objMarket.MarketSegment, longDate, strResult);
+
+                                            // The window row is deleted inside the log-once block, so
+                                            // it happens once per update, keyed by rule id, segment
+                                            // and token.
+                                            if (!objTokeno.ReoccuranceFlag)
+                                            {
+                                                DeleteFromPredefinedWindow(objOptionSymbol.PredefinedQueryId, objOptionSymbol.MarketSegment, objOptionSymbol.Token);
+                                            }
+
+                                            blnFlagShowAlertWriteInlog = true;
+                                        }
+                                        if (strSendToEbuzz.Trim() == "1")
+                                            SendMessageToeBuzz(objDealerId.GroupCode, objDealerId.dictDealerInfo.ElementAt(i1).Key,
+                                                  strResult, objDealerId.SubscriptionType, objOptionSymbol.MarketSegment, objOptionSymbol.Token,
+                                                  objOptionSymbol.PQID, longDate, objOptionSymbol.PriceValue, objDealerId.Remarks);
+                                        else
+                                            SendResponseToClient(objDealerId.dictDealerInfo.ElementAt(i1).Key, objDealerId.GroupCode, Queryid, strResult,
+                                                longDate, objDealerId.SubscriptionType, objMarket.MarketSegment, objMarket.Token);
+
                                         if (!objTokeno.ReoccuranceFlag)
                                         {
-                                            DeleteFromPredefinedWindow(objOptionSymbol.PredefinedQueryId, objOptionSymbol.MarketSegment, objOptionSymbol.Token);
+                                            objQueryInfo.dictTokenInfo.Remove(objTokeno.Token);
                                         }
-
-                                        blnFlagShowAlertWriteInlog = true;
-                                    }
-                                    if (strSendToEbuzz.Trim() == "1")
-                                        SendMessageToeBuzz(objDealerId.GroupCode, objDealerId.dictDealerInfo.ElementAt(i1).Key,
-                                              strResult, objDealerId.SubscriptionType, objOptionSymbol.MarketSegment, objOptionSymbol.Token,
-                                              objOptionSymbol.PQID, longDate, objOptionSymbol.PriceValue, objDealerId.Remarks);
-                                    else
-                                        SendResponseToClient(objDealerId.dictDealerInfo.ElementAt(i1).Key, objDealerId.GroupCode, Queryid, strResult,
-                                            longDate, objDealerId.SubscriptionType, objMarket.MarketSegment, objMarket.Token);
-
-                                    if (!objTokeno.ReoccuranceFlag)
-                                    {
-                                        objQueryInfo.dictTokenInfo.Remove(objTokeno.Token);
                                     }
                                 }
                             }
+
+
+
                         }
-
-
-
                     }
-                }
 
-                // Every predefined match is also offered to the one-time store. It keeps a record
-                // only when the id is one of the seeded one-time ids.
-                ProcessOneTimeExecutableQuery(objMarket, Queryid.ToString(), strResult, longDate);
+                    // Every predefined match is also offered to the one-time store. It keeps a record
+                    // only when the id is one of the seeded one-time ids.
+                    ProcessOneTimeExecutableQuery(objMarket, Queryid.ToString(), strResult, longDate);
+                }
             }
             catch (Exception exp)
             {
@@ -1271,10 +1274,8 @@ namespace AlertEngine
         }
 
         /// <summary>
-        /// This variant differs from GetResultString. PerOI is passed raw, PerChange goes through
-        /// DecimalLocator without dividing by 100, and no Pivot value is given. A template that
-        /// refers to an index beyond the arguments makes AppendFormat throw, and the error is
-        /// logged.
+        /// Takes the same arguments as GetResultString. A template that refers to an index beyond
+        /// the arguments makes AppendFormat throw, and the error is logged.
         /// </summary>
         private string GetOneTimeResultString(string strResult, MarketData objMktData, double UseValue, string localrecvtime)
         {
@@ -1291,11 +1292,12 @@ namespace AlertEngine
                     string.Format(objMktData.DecimalLocator, (objMktData.PLow / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.PClose / objMktData.nPriceBdAttribute)), objMktData.Volume,
                     string.Format(objMktData.DecimalLocator, (objMktData.ATP / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.wk52High / objMktData.nPriceBdAttribute)),
                     string.Format(objMktData.DecimalLocator, (objMktData.wk52Low / objMktData.nPriceBdAttribute)), objMktData.PVolume, string.Format(objMktData.DecimalLocator, (objMktData.Value / objMktData.nPriceBdAttribute)),
-                    string.Format(objMktData.DecimalLocator, (objMktData.PValue / objMktData.nPriceBdAttribute)), objMktData.OI, objMktData.POI, objMktData.PerOI, string.Format(objMktData.DecimalLocator, objMktData.PerChange),
+                    string.Format(objMktData.DecimalLocator, (objMktData.PValue / objMktData.nPriceBdAttribute)), objMktData.OI, objMktData.POI, string.Format("{0:f2}", (objMktData.PerOI / 100)),
+                    string.Format("{0:f2}", (objMktData.PerChange / 100)),
                     string.Format(objMktData.DecimalLocator, (objMktData.R1 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.R2 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.R3 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.R4 / objMktData.nPriceBdAttribute)),
                     string.Format(objMktData.DecimalLocator, (objMktData.S1 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.S2 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.S3 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.S4 / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.prevHigh / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.prevLow / objMktData.nPriceBdAttribute)),
-                    string.Format(objMktData.DecimalLocator, (objMktData.Prevwk52High / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.Prevwk52Low / objMktData.nPriceBdAttribute))
-
+                    string.Format(objMktData.DecimalLocator, (objMktData.Prevwk52High / objMktData.nPriceBdAttribute)), string.Format(objMktData.DecimalLocator, (objMktData.Prevwk52Low / objMktData.nPriceBdAttribute)),
+                    string.Format(objMktData.DecimalLocator, (objMktData.Pivot / objMktData.nPriceBdAttribute))
                     );
 
                 if (strSendToEbuzz.Trim() == "1")
@@ -1773,16 +1775,14 @@ namespace AlertEngine
         /// <param name="nToken"></param>
         public void DeleteFromPredefinedWindow(long QryStampid, long nMarketSegmentId, long nToken)
         {
-            // The on-delete statement is created only on the first call, for that call's segment,
-            // and blnPredefineddeleteExecute then blocks further creation. The delete matches on
-            // rule id, segment and token.
+            // The on-delete statement is created on the first call for each segment. The delete
+            // matches on rule id, segment and token.
             lock (Program.objLoadPredefinedQuery.epAlertService.EPAdministrator)
             {
                 lock (epAlertService.EPAdministrator)
                 {
-                    if (!blnPredefineddeleteExecute)
+                    if (epAlertService.EPAdministrator.GetStatement("DeleteSymbolPrice" + nMarketSegmentId) == null)
                     {
-                        blnPredefineddeleteExecute = true;
                         epAlertService.EPAdministrator.Configuration.AddEventType("DeleteSymbolPrice" + nMarketSegmentId,
                             "AlertEngine.DeleteSymbolPrice" + nMarketSegmentId);
                         string strEPL = "on DeleteSymbolPrice" + nMarketSegmentId + " delete from SymbolPriceWindow" + nMarketSegmentId +

@@ -846,8 +846,11 @@ namespace AlertEngine {
         /// </summary>
         public object UpdateMarketData(int Token, int SegmentId, double dblLTP, double dblOpen, double dblClose, double dblHigh, double dblLow, double dblBPrice, double dblSPrice, int intLTQ, int BQty, int SQty, double ATP, int TQT, Int64 LUT, int intOI, int intLifeTimeHigh, int intLifeTimeLow, int intNetChangeFromPrevClose, int intLifeTimehighOI) {
             ScriptMaster _ScriptMaster = null;
-            // Stays 1 unless the script master branch below replaces it, so Value then falls back
-            // to ATP * TQT.
+            // Looked up on every update, not only when the entry is created, so that Value gets
+            // the lot and price conversion for entries made earlier or by FillMktStatData.
+            if (DataAccess.dictScriptMaster.ContainsKey(SegmentId))
+                DataAccess.dictScriptMaster[SegmentId].TryGetValue(Token, out _ScriptMaster);
+            // Stays 1 unless the token has a script master, so Value then falls back to ATP * TQT.
             double dbConversionFactor = 1;
             switch (SegmentId) {
 
@@ -929,10 +932,9 @@ namespace AlertEngine {
                     }
 
 
-                    // LTQ is assigned further down, so this reads the previous update's LTQ.
-                    // Moving that assignment above this line would change the result.
-                    if (obj_16.LTQ != 0 && obj_16.PVolume != 0) {
-                        obj_16.LTQPercentCrossingPrevDayVolume = ((obj_16.LTQ - obj_16.PVolume) / obj_16.PVolume) * 100 * 100;
+                    // Uses this update's LTQ, which is stored in obj_16.LTQ further down.
+                    if (intLTQ != 0 && obj_16.PVolume != 0) {
+                        obj_16.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_16.PVolume) / obj_16.PVolume) * 100 * 100;
                     }
 
                     // Classic pivot, the mean of high, low and close. Example: (110 + 90 + 100) /
@@ -963,9 +965,11 @@ namespace AlertEngine {
                     }
 
                     // This uses the close sent with this quote, not PClose, and is in percent
-                    // times 100. Example: LTP 102 against close 100 gives 200. The close is not
-                    // checked for zero here.
-                    obj_16.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    // times 100. Example: LTP 102 against close 100 gives 200. A zero close
+                    // leaves the previous value in place.
+                    if (dblClose != 0) {
+                        obj_16.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_16;
                 }
 
@@ -1027,8 +1031,8 @@ namespace AlertEngine {
                         obj_1.VolumePercentCrossingPrevDayVolume = ((obj_1.Volume - obj_1.PVolume) / obj_1.PVolume) * 100 * 100;
                     }
 
-                    if (obj_1.LTQ != 0 && obj_1.PVolume != 0) {
-                        obj_1.LTQPercentCrossingPrevDayVolume = ((obj_1.LTQ - obj_1.PVolume) / obj_1.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_1.PVolume != 0) {
+                        obj_1.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_1.PVolume) / obj_1.PVolume) * 100 * 100;
                     }
 
                     obj_1.Pivot = (obj_1.High + obj_1.Low + obj_1.Close) / 3;
@@ -1049,7 +1053,9 @@ namespace AlertEngine {
                         obj_1.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_1.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_1.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_1;
                 }
 
@@ -1111,8 +1117,8 @@ namespace AlertEngine {
                         obj_2.VolumePercentCrossingPrevDayVolume = ((obj_2.Volume - obj_2.PVolume) / obj_2.PVolume) * 100 * 100;
                     }
 
-                    if (obj_2.LTQ != 0 && obj_2.PVolume != 0) {
-                        obj_2.LTQPercentCrossingPrevDayVolume = ((obj_2.LTQ - obj_2.PVolume) / obj_2.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_2.PVolume != 0) {
+                        obj_2.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_2.PVolume) / obj_2.PVolume) * 100 * 100;
                     }
 
                     obj_2.Pivot = (obj_2.High + obj_2.Low + obj_2.Close) / 3;
@@ -1133,7 +1139,9 @@ namespace AlertEngine {
                         obj_2.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_2.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_2.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_2;
                 }
 
@@ -1195,8 +1203,8 @@ namespace AlertEngine {
                         obj_4.VolumePercentCrossingPrevDayVolume = ((obj_4.Volume - obj_4.PVolume) / obj_4.PVolume) * 100 * 100;
                     }
 
-                    if (obj_4.LTQ != 0 && obj_4.PVolume != 0) {
-                        obj_4.LTQPercentCrossingPrevDayVolume = ((obj_4.LTQ - obj_4.PVolume) / obj_4.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_4.PVolume != 0) {
+                        obj_4.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_4.PVolume) / obj_4.PVolume) * 100 * 100;
                     }
 
                     obj_4.Pivot = (obj_4.High + obj_4.Low + obj_4.Close) / 3;
@@ -1217,7 +1225,9 @@ namespace AlertEngine {
                         obj_4.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_4.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_4.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_4;
                 }
 
@@ -1279,8 +1289,8 @@ namespace AlertEngine {
                         obj_8.VolumePercentCrossingPrevDayVolume = ((obj_8.Volume - obj_8.PVolume) / obj_8.PVolume) * 100 * 100;
                     }
 
-                    if (obj_8.LTQ != 0 && obj_8.PVolume != 0) {
-                        obj_8.LTQPercentCrossingPrevDayVolume = ((obj_8.LTQ - obj_8.PVolume) / obj_8.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_8.PVolume != 0) {
+                        obj_8.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_8.PVolume) / obj_8.PVolume) * 100 * 100;
                     }
 
                     obj_8.Pivot = (obj_8.High + obj_8.Low + obj_8.Close) / 3;
@@ -1300,7 +1310,9 @@ namespace AlertEngine {
                     if (intLifeTimeLow != 0) {
                         obj_8.wk52Low = intLifeTimeLow;
                     }
-                    obj_8.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_8.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_8;
                 }
 
@@ -1362,8 +1374,8 @@ namespace AlertEngine {
                         obj_32.VolumePercentCrossingPrevDayVolume = ((obj_32.Volume - obj_32.PVolume) / obj_32.PVolume) * 100 * 100;
                     }
 
-                    if (obj_32.LTQ != 0 && obj_32.PVolume != 0) {
-                        obj_32.LTQPercentCrossingPrevDayVolume = ((obj_32.LTQ - obj_32.PVolume) / obj_32.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_32.PVolume != 0) {
+                        obj_32.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_32.PVolume) / obj_32.PVolume) * 100 * 100;
                     }
 
                     obj_32.Pivot = (obj_32.High + obj_32.Low + obj_32.Close) / 3;
@@ -1384,7 +1396,9 @@ namespace AlertEngine {
                         obj_32.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_32.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_32.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_32;
                 }
 
@@ -1448,8 +1462,8 @@ namespace AlertEngine {
                         obj_2048.VolumePercentCrossingPrevDayVolume = ((obj_2048.Volume - obj_2048.PVolume) / obj_2048.PVolume) * 100 * 100;
                     }
 
-                    if (obj_2048.LTQ != 0 && obj_2048.PVolume != 0) {
-                        obj_2048.LTQPercentCrossingPrevDayVolume = ((obj_2048.LTQ - obj_2048.PVolume) / obj_2048.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_2048.PVolume != 0) {
+                        obj_2048.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_2048.PVolume) / obj_2048.PVolume) * 100 * 100;
                     }
 
                     obj_2048.Pivot = (obj_2048.High + obj_2048.Low + obj_2048.Close) / 3;
@@ -1470,7 +1484,9 @@ namespace AlertEngine {
                         obj_2048.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_2048.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_2048.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_2048;
                 }
 
@@ -1532,8 +1548,8 @@ namespace AlertEngine {
                         obj_256.VolumePercentCrossingPrevDayVolume = ((obj_256.Volume - obj_256.PVolume) / obj_256.PVolume) * 100 * 100;
                     }
 
-                    if (obj_256.LTQ != 0 && obj_256.PVolume != 0) {
-                        obj_256.LTQPercentCrossingPrevDayVolume = ((obj_256.LTQ - obj_256.PVolume) / obj_256.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_256.PVolume != 0) {
+                        obj_256.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_256.PVolume) / obj_256.PVolume) * 100 * 100;
                     }
 
                     obj_256.Pivot = (obj_256.High + obj_256.Low + obj_256.Close) / 3;
@@ -1554,7 +1570,9 @@ namespace AlertEngine {
                         obj_256.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_256.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_256.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_256;
                 }
 
@@ -1616,8 +1634,8 @@ namespace AlertEngine {
                         obj_257.VolumePercentCrossingPrevDayVolume = ((obj_257.Volume - obj_257.PVolume) / obj_257.PVolume) * 100 * 100;
                     }
 
-                    if (obj_257.LTQ != 0 && obj_257.PVolume != 0) {
-                        obj_257.LTQPercentCrossingPrevDayVolume = ((obj_257.LTQ - obj_257.PVolume) / obj_257.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_257.PVolume != 0) {
+                        obj_257.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_257.PVolume) / obj_257.PVolume) * 100 * 100;
                     }
 
                     obj_257.Pivot = (obj_257.High + obj_257.Low + obj_257.Close) / 3;
@@ -1638,7 +1656,9 @@ namespace AlertEngine {
                         obj_257.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_257.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_257.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_257;
                 }
 
@@ -1702,8 +1722,8 @@ namespace AlertEngine {
                         obj_2049.VolumePercentCrossingPrevDayVolume = ((obj_2049.Volume - obj_2049.PVolume) / obj_2049.PVolume) * 100 * 100;
                     }
 
-                    if (obj_2049.LTQ != 0 && obj_2049.PVolume != 0) {
-                        obj_2049.LTQPercentCrossingPrevDayVolume = ((obj_2049.LTQ - obj_2049.PVolume) / obj_2049.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_2049.PVolume != 0) {
+                        obj_2049.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_2049.PVolume) / obj_2049.PVolume) * 100 * 100;
                     }
 
                     obj_2049.Pivot = (obj_2049.High + obj_2049.Low + obj_2049.Close) / 3;
@@ -1724,7 +1744,9 @@ namespace AlertEngine {
                         obj_2049.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_2049.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_2049.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_2049;
                 }
 
@@ -1786,8 +1808,8 @@ namespace AlertEngine {
                         obj_1024.VolumePercentCrossingPrevDayVolume = ((obj_1024.Volume - obj_1024.PVolume) / obj_1024.PVolume) * 100 * 100;
                     }
 
-                    if (obj_1024.LTQ != 0 && obj_1024.PVolume != 0) {
-                        obj_1024.LTQPercentCrossingPrevDayVolume = ((obj_1024.LTQ - obj_1024.PVolume) / obj_1024.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_1024.PVolume != 0) {
+                        obj_1024.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_1024.PVolume) / obj_1024.PVolume) * 100 * 100;
                     }
 
                     obj_1024.Pivot = (obj_1024.High + obj_1024.Low + obj_1024.Close) / 3;
@@ -1807,7 +1829,9 @@ namespace AlertEngine {
                     if (intLifeTimeLow != 0) {
                         obj_1024.wk52Low = intLifeTimeLow;
                     }
-                    obj_1024.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_1024.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_1024;
                 }
 
@@ -1869,8 +1893,8 @@ namespace AlertEngine {
                         obj_1025.VolumePercentCrossingPrevDayVolume = ((obj_1025.Volume - obj_1025.PVolume) / obj_1025.PVolume) * 100 * 100;
                     }
 
-                    if (obj_1025.LTQ != 0 && obj_1025.PVolume != 0) {
-                        obj_1025.LTQPercentCrossingPrevDayVolume = ((obj_1025.LTQ - obj_1025.PVolume) / obj_1025.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_1025.PVolume != 0) {
+                        obj_1025.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_1025.PVolume) / obj_1025.PVolume) * 100 * 100;
                     }
 
                     obj_1025.Pivot = (obj_1025.High + obj_1025.Low + obj_1025.Close) / 3;
@@ -1891,7 +1915,9 @@ namespace AlertEngine {
                         obj_1025.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_1025.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_1025.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_1025;
                 }
 
@@ -1953,8 +1979,8 @@ namespace AlertEngine {
                         obj_512.VolumePercentCrossingPrevDayVolume = ((obj_512.Volume - obj_512.PVolume) / obj_512.PVolume) * 100 * 100;
                     }
 
-                    if (obj_512.LTQ != 0 && obj_512.PVolume != 0) {
-                        obj_512.LTQPercentCrossingPrevDayVolume = ((obj_512.LTQ - obj_512.PVolume) / obj_512.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_512.PVolume != 0) {
+                        obj_512.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_512.PVolume) / obj_512.PVolume) * 100 * 100;
                     }
 
                     obj_512.Pivot = (obj_512.High + obj_512.Low + obj_512.Close) / 3;
@@ -1975,7 +2001,9 @@ namespace AlertEngine {
                         obj_512.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_512.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_512.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_512;
 
                 }
@@ -2037,8 +2065,8 @@ namespace AlertEngine {
                         obj_128.VolumePercentCrossingPrevDayVolume = ((obj_128.Volume - obj_128.PVolume) / obj_128.PVolume) * 100 * 100;
                     }
 
-                    if (obj_128.LTQ != 0 && obj_128.PVolume != 0) {
-                        obj_128.LTQPercentCrossingPrevDayVolume = ((obj_128.LTQ - obj_128.PVolume) / obj_128.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_128.PVolume != 0) {
+                        obj_128.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_128.PVolume) / obj_128.PVolume) * 100 * 100;
                     }
 
                     obj_128.Pivot = (obj_128.High + obj_128.Low + obj_128.Close) / 3;
@@ -2059,7 +2087,9 @@ namespace AlertEngine {
                         obj_128.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_128.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_128.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_128;
                 }
 
@@ -2121,8 +2151,8 @@ namespace AlertEngine {
                         obj_64.VolumePercentCrossingPrevDayVolume = ((obj_64.Volume - obj_64.PVolume) / obj_64.PVolume) * 100 * 100;
                     }
 
-                    if (obj_64.LTQ != 0 && obj_64.PVolume != 0) {
-                        obj_64.LTQPercentCrossingPrevDayVolume = ((obj_64.LTQ - obj_64.PVolume) / obj_64.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_64.PVolume != 0) {
+                        obj_64.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_64.PVolume) / obj_64.PVolume) * 100 * 100;
                     }
 
                     obj_64.Pivot = (obj_64.High + obj_64.Low + obj_64.Close) / 3;
@@ -2143,7 +2173,9 @@ namespace AlertEngine {
                         obj_64.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_64.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_64.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_64;
                 }
 
@@ -2205,8 +2237,8 @@ namespace AlertEngine {
                         obj_4096.VolumePercentCrossingPrevDayVolume = ((obj_4096.Volume - obj_4096.PVolume) / obj_4096.PVolume) * 100 * 100;
                     }
 
-                    if (obj_4096.LTQ != 0 && obj_4096.PVolume != 0) {
-                        obj_4096.LTQPercentCrossingPrevDayVolume = ((obj_4096.LTQ - obj_4096.PVolume) / obj_4096.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_4096.PVolume != 0) {
+                        obj_4096.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_4096.PVolume) / obj_4096.PVolume) * 100 * 100;
                     }
 
                     obj_4096.Pivot = (obj_4096.High + obj_4096.Low + obj_4096.Close) / 3;
@@ -2227,7 +2259,9 @@ namespace AlertEngine {
                         obj_4096.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_4096.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_4096.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_4096;
 
                 }
@@ -2297,8 +2331,8 @@ namespace AlertEngine {
                         obj_16384.VolumePercentCrossingPrevDayVolume = ((obj_16384.Volume - obj_16384.PVolume) / obj_16384.PVolume) * 100 * 100;
                     }
 
-                    if (obj_16384.LTQ != 0 && obj_16384.PVolume != 0) {
-                        obj_16384.LTQPercentCrossingPrevDayVolume = ((obj_16384.LTQ - obj_16384.PVolume) / obj_16384.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_16384.PVolume != 0) {
+                        obj_16384.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_16384.PVolume) / obj_16384.PVolume) * 100 * 100;
                     }
 
                     obj_16384.Pivot = (obj_16384.High + obj_16384.Low + obj_16384.Close) / 3;
@@ -2319,7 +2353,9 @@ namespace AlertEngine {
                         obj_16384.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_16384.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_16384.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_16384;
 
                 }
@@ -2383,8 +2419,8 @@ namespace AlertEngine {
                         obj_16385.VolumePercentCrossingPrevDayVolume = ((obj_16385.Volume - obj_16385.PVolume) / obj_16385.PVolume) * 100 * 100;
                     }
 
-                    if (obj_16385.LTQ != 0 && obj_16385.PVolume != 0) {
-                        obj_16385.LTQPercentCrossingPrevDayVolume = ((obj_16385.LTQ - obj_16385.PVolume) / obj_16385.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_16385.PVolume != 0) {
+                        obj_16385.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_16385.PVolume) / obj_16385.PVolume) * 100 * 100;
                     }
 
                     obj_16385.Pivot = (obj_16385.High + obj_16385.Low + obj_16385.Close) / 3;
@@ -2405,7 +2441,9 @@ namespace AlertEngine {
                         obj_16385.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_16385.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_16385.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_16385;
                 }
 
@@ -2467,8 +2505,8 @@ namespace AlertEngine {
                         obj_16348.VolumePercentCrossingPrevDayVolume = ((obj_16348.Volume - obj_16348.PVolume) / obj_16348.PVolume) * 100 * 100;
                     }
 
-                    if (obj_16348.LTQ != 0 && obj_16348.PVolume != 0) {
-                        obj_16348.LTQPercentCrossingPrevDayVolume = ((obj_16348.LTQ - obj_16348.PVolume) / obj_16348.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_16348.PVolume != 0) {
+                        obj_16348.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_16348.PVolume) / obj_16348.PVolume) * 100 * 100;
                     }
 
                     obj_16348.Pivot = (obj_16348.High + obj_16348.Low + obj_16348.Close) / 3;
@@ -2489,7 +2527,9 @@ namespace AlertEngine {
                         obj_16348.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_16348.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_16348.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_16348;
 
                 }
@@ -2553,8 +2593,8 @@ namespace AlertEngine {
                         obj_8388608.VolumePercentCrossingPrevDayVolume = ((obj_8388608.Volume - obj_8388608.PVolume) / obj_8388608.PVolume) * 100 * 100;
                     }
 
-                    if (obj_8388608.LTQ != 0 && obj_8388608.PVolume != 0) {
-                        obj_8388608.LTQPercentCrossingPrevDayVolume = ((obj_8388608.LTQ - obj_8388608.PVolume) / obj_8388608.PVolume) * 100 * 100;
+                    if (intLTQ != 0 && obj_8388608.PVolume != 0) {
+                        obj_8388608.LTQPercentCrossingPrevDayVolume = ((intLTQ - obj_8388608.PVolume) / obj_8388608.PVolume) * 100 * 100;
                     }
 
                     obj_8388608.Pivot = (obj_8388608.High + obj_8388608.Low + obj_8388608.Close) / 3;
@@ -2575,7 +2615,9 @@ namespace AlertEngine {
                         obj_8388608.wk52Low = intLifeTimeLow;
                     }
 
-                    obj_8388608.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    if (dblClose != 0) {
+                        obj_8388608.PerChange = ((dblLTP - dblClose) / dblClose) * 100 * 100;
+                    }
                     return obj_8388608;
 
                 }

@@ -27,6 +27,7 @@ namespace AlertEngine
 			ExercisePrice = pdblExercisePrice;
 			InterestRate = pdblInterestRate;
 			TimeToMaturity = pdblTimeToMaturity;
+			dblTimeToMaturity = TimeToMaturity / nDaysInAYear;
 			Volatility = pdblVolatility;
 		}
 
@@ -361,8 +362,8 @@ namespace AlertEngine
 		{
 			try
 			{
-				// Uses dblTimeToMaturity, in years, which only the eight argument constructor and
-				// the update method set.
+				// Uses dblTimeToMaturity, in years, which the constructors and the update method
+				// set.
 				BuyIV = objOptionsNET.BuyImpliedVolatility(StockPrice, ExercisePrice, 
 					InterestRate, dblTimeToMaturity,Volatility,
 					Dividend, pdblBidPrice,100, pIsCE);
@@ -479,8 +480,7 @@ namespace AlertEngine
 				dblImpliedVolPut = 0;
 
 				{
-					// Implied volatility of the model prices uses a year fraction, while the bid,
-					// offer and last trade calls below pass TimeToMaturity in days.
+					// Every implied volatility below takes the maturity as a year fraction.
 					double dTimeToMaturity = TimeToMaturity/nDaysInAYear;
 
 					// Relies on CallPrice and PutPrice already set by an earlier pricing call.
@@ -493,26 +493,28 @@ namespace AlertEngine
 						CallPrice,100);
 
 					BuyIV = objOptionsNET.BuyImpliedVolatility(StockPrice,ExercisePrice,
-						InterestRate,TimeToMaturity,Volatility,
+						InterestRate,dTimeToMaturity,Volatility,
 						Dividend, pdblBidPrice,100, pIsCE);
 
 					SellIV = objOptionsNET.SellImpliedVolatility(StockPrice,ExercisePrice,
-						InterestRate,TimeToMaturity,
+						InterestRate,dTimeToMaturity,
 						Volatility,Dividend, pdblOfferPrice,100, pIsCE);
 
 					LTPIV = objOptionsNET.LTPImpliedVolatility(StockPrice,ExercisePrice,
-						InterestRate,TimeToMaturity,
+						InterestRate,dTimeToMaturity,
 						Volatility,Dividend,pdblLTP,100, pIsCE);
 
-					// No zero check here; a zero price gives an infinite or NaN double result
-					// rather than an exception.
-					BidPerToTh = (pdblBidPrice - CallPrice) / CallPrice * 100;
-					OfferPerToTh = (pdblOfferPrice - PutPrice) / PutPrice * 100;
-					if (Convert.ToBoolean(pIsCE) == true)
+					// A zero model price, as before any pricing call, leaves the figure from it in
+					// place.
+					if (CallPrice != 0)
+						BidPerToTh = (pdblBidPrice - CallPrice) / CallPrice * 100;
+					if (PutPrice != 0)
+						OfferPerToTh = (pdblOfferPrice - PutPrice) / PutPrice * 100;
+					if (Convert.ToBoolean(pIsCE) == true && CallPrice != 0)
 					{
 						LTPPerToTh = (pdblLTP - CallPrice) / CallPrice * 100;
 					}
-					else
+					else if (Convert.ToBoolean(pIsCE) == false && PutPrice != 0)
 					{
 						LTPPerToTh = (pdblLTP - PutPrice) / PutPrice * 100;
 					}

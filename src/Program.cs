@@ -123,8 +123,16 @@ namespace AlertEngine
                 string strDecryptFilePath = strSourceFile.Split('.')[0] + ".xml";
                 clsEncDec.zDecryptFileEx(strSourceFile, strDecryptFilePath, DerivedKey);
 
-                XElement xelementSerializedClass = XElement.Load(strDecryptFilePath);
-                System.IO.File.Delete(strDecryptFilePath);
+                XElement xelementSerializedClass;
+                try
+                {
+                    xelementSerializedClass = XElement.Load(strDecryptFilePath);
+                }
+                finally
+                {
+                    // The decrypted copy is removed whether or not it loads.
+                    System.IO.File.Delete(strDecryptFilePath);
+                }
 
                 ErrorLog.WriteLog("PredefinedQuery.enc loaded");
 

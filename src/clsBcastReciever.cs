@@ -55,16 +55,16 @@ namespace AlertEngine
             LOCAL_UDP_IP_ADDRESS = piniNesper.GetString("BROADCAST", "LOCAL_UDP_IP_ADDRESS", "");
             REMOTE_UDP_PORT = (int)piniNesper.GetInt32("BROADCAST", "REMOTE_UDP_PORT", 9999);
             SKIP_FACTOR = (int)piniNesper.GetInt32("BROADCAST", "SKIP_FACTOR", 0);
-            StartBcast(REMOTE_MULTICAST_IP_ADDRESS, REMOTE_UDP_IP_ADDRESS, LOCAL_UDP_IP_ADDRESS, REMOTE_UDP_PORT,SKIP_FACTOR);
-            // Set after the receiver has started, so packets handled before this line are decoded
-            // with the previous value of the flag.
+            // Set before the receiver starts, so the first packets are decoded with it too.
             flagLongShort = (int)piniNesper.GetInt32("OTHER_SETTINGS", "SHORT_MARKET_SEGMENT", 0);
+            StartBcast(REMOTE_MULTICAST_IP_ADDRESS, REMOTE_UDP_IP_ADDRESS, LOCAL_UDP_IP_ADDRESS, REMOTE_UDP_PORT,SKIP_FACTOR);
             
         }
 
         /// <summary>
-        /// Reads the same settings from a BroadCast element; an unparsable port or skip factor
-        /// becomes zero, and a missing attribute throws on the Value read.
+        /// Reads the same settings from a BroadCast element; an unparsable port falls back to 9999
+        /// and an unparsable skip factor becomes zero, and a missing attribute throws on the Value
+        /// read.
         /// </summary>
         public void StartBcast(XElement elePredefinedQueryXMLObject)
         {
@@ -78,7 +78,8 @@ namespace AlertEngine
             REMOTE_MULTICAST_IP_ADDRESS = xeBroadCast.Attributes("REMOTE_MULTICAST_IP_ADDRESS").FirstOrDefault().Value;
             REMOTE_UDP_IP_ADDRESS = xeBroadCast.Attributes("REMOTE_UDP_IP_ADDRESS").FirstOrDefault().Value;
             LOCAL_UDP_IP_ADDRESS = xeBroadCast.Attributes("LOCAL_UDP_IP_ADDRESS").FirstOrDefault().Value;
-            int.TryParse(xeBroadCast.Attributes("REMOTE_UDP_PORT").FirstOrDefault().Value, out REMOTE_UDP_PORT);
+            if (!int.TryParse(xeBroadCast.Attributes("REMOTE_UDP_PORT").FirstOrDefault().Value, out REMOTE_UDP_PORT))
+                REMOTE_UDP_PORT = 9999;
             int.TryParse(xeBroadCast.Attributes("SKIP_FACTOR").FirstOrDefault().Value, out SKIP_FACTOR);
             StartBcast(REMOTE_MULTICAST_IP_ADDRESS, REMOTE_UDP_IP_ADDRESS, LOCAL_UDP_IP_ADDRESS, REMOTE_UDP_PORT,SKIP_FACTOR);
            
@@ -103,8 +104,8 @@ namespace AlertEngine
         }
 
         /// <summary>
-        /// Any failure while starting is only logged, so the caller gets no signal that reception
-        /// did not begin.
+        /// A failure while starting is logged and thrown on to the caller, so the start stops
+        /// there.
         /// </summary>
         public void StartBcast(string REMOTE_MULTICAST_IP_ADDRESS, string REMOTE_UDP_IP_ADDRESS, string LOCAL_UDP_IP_ADDRESS, int REMOTE_UDP_PORT,int SKIP_FACTOR)
         {
@@ -120,8 +121,9 @@ namespace AlertEngine
                 // with zero.
                 objBcast.SKIP_FACTOR = 0;
                 AutoQueue.AutoQueueEnqueued objAutoQueue = OnBrodcastReceived;
-                // Subscribes to a static notifier, so each call adds one more handler and each
-                // message is then logged once per call made.
+                // Subscribes to a static notifier; an earlier call's handler is removed first, so
+                // each message is logged once.
+                RENBEMEX.ODIN.BcastReceiver.Notifier.Notification -= new NotificationEventHandler(Notifier_Notification);
                 RENBEMEX.ODIN.BcastReceiver.Notifier.Notification += new NotificationEventHandler(Notifier_Notification);
                 UdpBroadcast = new UDPReceiver();
                 UdpBroadcast.Initialize(objBcast, objAutoQueue);
@@ -130,6 +132,7 @@ namespace AlertEngine
             catch (Exception Ex)
             {
                 ErrorLog.WriteLog(Ex.GetBaseException().ToString());
+                throw;
             }
         }
         void Notifier_Notification(object sender, NotificationEventArgs e)

@@ -43,8 +43,8 @@ namespace AlertEngine
 
         private void NotifyOnClickHandler()
         {
-            // Blocks the calling thread until the icon or balloon is clicked. The flag is never
-            // reset, so after the first click later calls leave at once.
+            // Blocks the calling thread until the icon or balloon is clicked. DisplayBalloon
+            // resets the flag before each balloon.
             while (true)
             {
                 //Break out of endless loop when the BalloonTip is clicked
@@ -52,10 +52,13 @@ namespace AlertEngine
                     break;
 
                 Thread.Sleep(300);
-                // Reloads the same icon file every 300 ms; each pass takes about 600 ms.
-                notificationIcon.Icon = new Icon(ServiceAgentIconFileName);
+                // Reloads the same icon file every 300 ms, disposing the one it replaces; each
+                // pass takes about 600 ms.
+                using (notificationIcon.Icon)
+                    notificationIcon.Icon = new Icon(ServiceAgentIconFileName);
                 Thread.Sleep(300);
-                notificationIcon.Icon = new Icon(ServiceAgentIconFileName);
+                using (notificationIcon.Icon)
+                    notificationIcon.Icon = new Icon(ServiceAgentIconFileName);
             }
         }
 
@@ -89,6 +92,8 @@ namespace AlertEngine
 
         public void DisplayBalloon(string message, int minute)
         {
+            // A click on an earlier balloon does not count for this one.
+            isBalloonTipClicked = false;
             // Makes the icon visible first, since a balloon cannot show from a hidden icon.
             notificationIcon.Visible = true;
             // The value is multiplied by 1000 as milliseconds, so 5 asks for 5000 ms.

@@ -28,12 +28,18 @@ namespace AlertEngine
                     localData = byteData;
                 }
                 IntPtr ptr = Marshal.AllocHGlobal(structSize);
-                // Reads exactly structSize bytes from startIndex. Padding only covers a short
-                // input read from index 0, so a non-zero startIndex still needs startIndex +
-                // structSize <= byteData.Length.
-                Marshal.Copy(localData, startIndex, ptr, structSize);
-                StructObject = (Object)Marshal.PtrToStructure(ptr, t);
-                Marshal.FreeHGlobal(ptr);
+                try
+                {
+                    // Reads exactly structSize bytes from startIndex. Padding only covers a short
+                    // input read from index 0, so a non-zero startIndex still needs startIndex +
+                    // structSize <= byteData.Length.
+                    Marshal.Copy(localData, startIndex, ptr, structSize);
+                    StructObject = (Object)Marshal.PtrToStructure(ptr, t);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(ptr);
+                }
             }
             catch (Exception ex)
             {
@@ -63,9 +69,15 @@ namespace AlertEngine
                     localData = byteData;
                 }
                 IntPtr ptr = Marshal.AllocHGlobal(structSize);
-                Marshal.Copy(localData, startIndex, ptr, structSize);
-                StructObject = (T)Marshal.PtrToStructure(ptr, typeof(T));
-                Marshal.FreeHGlobal(ptr);
+                try
+                {
+                    Marshal.Copy(localData, startIndex, ptr, structSize);
+                    StructObject = (T)Marshal.PtrToStructure(ptr, typeof(T));
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(ptr);
+                }
             }
             catch (Exception ex)
             {
@@ -87,10 +99,15 @@ namespace AlertEngine
         {
             int headerSize = Marshal.SizeOf(typeof(tagMessageHeader));
             IntPtr ptr = Marshal.AllocHGlobal(headerSize);
-            Marshal.Copy(Bytes, 0, ptr, headerSize);
-            tagMessageHeader MsgHeader = (tagMessageHeader)Marshal.PtrToStructure(ptr, typeof(tagMessageHeader));
-            Marshal.FreeHGlobal(ptr);
-            return MsgHeader;
+            try
+            {
+                Marshal.Copy(Bytes, 0, ptr, headerSize);
+                return (tagMessageHeader)Marshal.PtrToStructure(ptr, typeof(tagMessageHeader));
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptr);
+            }
         }
 
         /// <summary>

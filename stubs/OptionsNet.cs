@@ -14,8 +14,7 @@
 //    sent that way. The same values also go straight into BSCallPrice/BSPutPrice, which have no
 //    scale argument, so every member here takes percent. (CheckValue's "Dividend <= 1" rule
 //    therefore allows a yield of up to 1%.)
-//  * t is in YEARS. The reached calls pass dblTimeToMaturity = days / 365. GetImpliedVol passes
-//    days to the three market IV solvers, but nothing calls GetImpliedVol.
+//  * t is in YEARS. The calls pass dblTimeToMaturity = days / 365.
 //  * Discrete dividends: amounts in the same unit as S, times in years from today.
 //  * Implied volatilities are RETURNED IN PERCENT (20.0 means 20%). That matches the v input,
 //    and the alert text shows BuyIV/SellIV/LTPIV next to the percent "per-to-theoretical"

@@ -11,7 +11,7 @@ namespace AlertEngine.Tests
 
         public AlertEngineFixture()
         {
-            Db.Instruments(101, 102, 103, 104, 105, 107, 108, 109);
+            Db.Instruments(101, 102, 103, 104, 105, 107, 108, 109, 110);
             // An index call option, 30 days from expiry, strike 2500.00.
             int expiry = (int)(DateTime.Today.AddDays(30) - new DateTime(1980, 1, 1)).TotalSeconds;
             Db.Execute("REPLACE INTO tbl_ScripMaster (nMarketSegmentId, nToken, sSymbol, sInstrumentName, nExpiryDate, nStrikePrice, sOptionType) VALUES (16, 106, 'NIFTY', 'OPTIDX', @p0, 250000, 'CE')", expiry);
@@ -132,6 +132,24 @@ namespace AlertEngine.Tests
         }
 
         [Fact]
+        public void AlertsWhoseLogWriteFailsAreWrittenAtTheNextFlush()
+        {
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D2001F", 2001, new long[] { 16, 110 }));
+            Db.Execute("RENAME TABLE tbl_NesperAlertResult TO tbl_NesperAlertResult_away");
+            try
+            {
+                Fire("D2001F", Ticks.Equity(110, 251000));
+                Assert.True(Engine.WaitFor(() => engine.AlertLog.Contains("tbl_NesperAlertResult' doesn't exist")), engine.AlertLog);
+            }
+            finally
+            {
+                Db.Execute("RENAME TABLE tbl_NesperAlertResult_away TO tbl_NesperAlertResult");
+            }
+
+            Assert.True(Engine.WaitFor(() => Db.Rows("SELECT 1 FROM tbl_NesperAlertResult WHERE QueryId = 2001 AND Token = 110").Count == 1), engine.AlertLog);
+        }
+
+        [Fact]
         public void TicksThatMustNotFireSendNothing()
         {
             AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D3001B", 3001, new long[] { 16, 107, 245000 }));
@@ -159,6 +177,32 @@ namespace AlertEngine.Tests
 
 namespace AlertEngine.Tests
 {
+    public class MarketFigureTests
+    {
+        [Fact]
+        public void AlertTextsCarryTheComputedMarketFigures()
+        {
+            Db.Instruments(131, 132);
+            Db.Execute("UPDATE tbl_ScripMaster SET nRegularLot = 50 WHERE nMarketSegmentId = 16 AND nToken = 131");
+            using (var engine = new Engine(5680)
+                .Configure("crossed above previous day high {12}'", "crossed above previous day high {12}, value {20}'")
+                .Configure("above previous day high {12}'", "above previous day high {12}, change {25}'")
+                .Start())
+            {
+                // Value is ATP * volume * lot: 2510.00 * 500 * 50, on the first live tick of a token
+                // whose entry the market statistics made.
+                AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-VALUE", 2001, new long[] { 16, 131 }));
+                engine.Broadcast(Ticks.Equity(131, 251000));
+                Assert.Contains("crossed above previous day high 2500.00, value 62750000.00|", engine.NextText("D-VALUE"));
+
+                // A one-time rule shows the percent change, 2560.00 against the close 2400.00.
+                AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-CHANGE", 1001, new long[] { 0 }, tokens: new[] { 132 }));
+                engine.Broadcast(Ticks.Equity(132, 256000, open: 255000));
+                Assert.Contains("above previous day high 2500.00, change 6.67|", engine.NextText("D-CHANGE"));
+            }
+        }
+    }
+
     public class OutputSettingTests
     {
         [Fact]

@@ -57,6 +57,16 @@ namespace AlertEngine.Tests
             Db.Execute("DELETE FROM tbl_NesperAlertResult");
         }
 
+        /// <summary>Replaces a piece of this engine's copy of the configuration; call it before Start.</summary>
+        public Engine Configure(string text, string replacement)
+        {
+            string path = Path.Combine(WorkDir, "PredefinedQuery.enc");
+            string configuration = File.ReadAllText(path);
+            Assert.Contains(text, configuration);
+            File.WriteAllText(path, configuration.Replace(text, replacement));
+            return this;
+        }
+
         public string IniPath { get { return Path.Combine(WorkDir, "Nesper.ini"); } }
         public int UdpPort { get { return basePort + 9; } }
         public string Console { get { lock (console) return console.ToString(); } }

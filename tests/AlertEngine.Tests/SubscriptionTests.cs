@@ -12,7 +12,7 @@ namespace AlertEngine.Tests
 
         public SubscriptionEngineFixture()
         {
-            Db.Instruments(111, 112, 113, 116, 117);
+            Db.Instruments(111, 112, 113, 115, 116, 117, 118, 119);
             Engine = new Engine(5640).Start();
         }
 
@@ -65,6 +65,48 @@ namespace AlertEngine.Tests
             Assert.Null(engine.NextText("S-UPD", 2000));
             engine.Broadcast(Ticks.Equity(112, 251000));
             Assert.Contains("has crossed above 2500.00|", engine.NextText("S-UPD"));
+        }
+
+        [Fact]
+        public void AnUpdateCanMoveTheAlertToAnotherInstrument()
+        {
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "S-MOVE", 3001, new long[] { 16, 118, 245000 }, recurring: true));
+            ulong stamp = Convert.ToUInt64(Stored("S-MOVE")[1]);
+
+            engine.Send(Request.Make(Request.Update, "S-MOVE", 3001, new long[] { 16, 119, 245000 }, recurring: true, stamp: stamp));
+            Assert.True(Engine.WaitFor(() => { object[] row = Stored("S-MOVE"); return row != null && (int)row[2] == 119; }), engine.AlertLog);
+
+            engine.Broadcast(Ticks.Equity(119, 246000));
+            Assert.Contains("has crossed above 2450.00|3001@16@119@", engine.NextText("S-MOVE"));
+        }
+
+        [Fact]
+        public void AnEventScannerUpdateStoresOneRulePerToken()
+        {
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "S-SCAN", 3041, new long[] { 240000 }, tokens: new[] { 118 }));
+            ulong stamp = Convert.ToUInt64(Stored("S-SCAN")[1]);
+
+            engine.Send(Request.Make(Request.Update, "S-SCAN", 3041, new long[] { 239000 }, stamp: stamp, tokens: new[] { 118, 119 }));
+            Assert.True(Engine.WaitFor(() => Db.Rows("SELECT 1 FROM tbl_NesperAlertQueries WHERE DealerId = 'S-SCAN'").Count == 2), engine.AlertLog);
+
+            var rules = Db.Rows("SELECT Query FROM tbl_NesperAlertQueries WHERE DealerId = 'S-SCAN'").Select(row => (string)row[0]).ToList();
+            Assert.Single(rules.Distinct());
+            Assert.Contains("below 239000", rules[0]);
+        }
+
+        [Fact]
+        public void ADeleteFromAnotherDealerLeavesTheSubscription()
+        {
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "S-OWN", 3001, new long[] { 16, 115, 245000 }, recurring: true));
+            ulong stamp = Convert.ToUInt64(Stored("S-OWN")[1]);
+
+            engine.Send(Request.Make(Request.Delete, "S-OTHER", 3001, new long[] { 16, 115 }, stamp: stamp));
+            // Requests are handled in order, so once this one is stored the delete is done.
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "S-MARK2", 2001, new long[] { 16, 115 }));
+
+            Assert.NotNull(Stored("S-OWN"));
+            engine.Broadcast(Ticks.Equity(115, 246000));
+            Assert.NotNull(engine.NextText("S-OWN"));
         }
 
         [Fact]
