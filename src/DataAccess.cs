@@ -184,6 +184,17 @@ namespace AlertEngine
                     // current schedule.
                     if (sbInsertQuery.Length > 0)
                     {
+                        // The pending rows end in a trailing comma, so the configured insert
+                        // prefix is put in front and the last character is left out. With rows
+                        // "(1,...),(2,...)," the statement becomes the prefix followed by
+                        // "(1,...),(2,...)".
+                        strQuery = InsertAlertQuery + sbInsertQuery.ToString(0, sbInsertQuery.Length - 1);
+
+                        // The database write runs while the lock on sbInsertQuery is still held,
+                        // so callers adding rows wait until the batch has been sent. A failed
+                        // write keeps the rows buffered for the timer's next tick.
+                        if (!InsertQuery(strQuery))
+                            return;
                         if (timerInsertQuery != null)
                         {
                             // The timer is disposed and created again so the flush period restarts
@@ -192,18 +203,8 @@ namespace AlertEngine
                             timerInsertQuery.Dispose();
                             timerInsertQuery = null;
                         }
-                        // The pending rows end in a trailing comma, so the configured insert
-                        // prefix is put in front and the last character is removed. With rows
-                        // "(1,...),(2,...)," the statement becomes the prefix followed by
-                        // "(1,...),(2,...)". The removal length is read after the prefix is added,
-                        // so it counts the whole text.
-                        strQuery = sbInsertQuery.Insert(0, InsertAlertQuery).ToString().Remove(sbInsertQuery.Length - 1);
                         sbInsertQuery.Clear();
                         InitializeTimer();
-
-                        // The database write runs while the lock on sbInsertQuery is still held,
-                        // so callers adding rows wait until the batch has been sent.
-                        InsertQuery(strQuery);
                         // The counter is reset only when there was pending text. If the buffer is
                         // empty, the counter keeps its value.
                         intInsertCounter = 0;
@@ -722,7 +723,10 @@ namespace AlertEngine
             // whose second is the structure bytes.
             InsertQuery(objQuries[0].ToString(), (byte[])objQuries[1]);
         }
-        internal static void InsertQuery(string strQuery)
+        /// <summary>
+        /// Returns false when the statement failed; the error is logged.
+        /// </summary>
+        internal static bool InsertQuery(string strQuery)
         {
             try
             {
@@ -750,10 +754,12 @@ namespace AlertEngine
 
                         break;
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 ErrorLog.WriteLog(strQuery + "\n" + ex.GetBaseException().ToString());
+                return false;
             }
         }
 

@@ -11,7 +11,8 @@ namespace AlertEngine.Tests
 
         public AlertEngineFixture()
         {
-            Db.Instruments(101, 102, 103, 104, 105, 107, 108, 109, 110);
+            Db.Instruments(101, 102, 103, 104, 105, 107, 108, 109, 110, 141);
+            Db.InstrumentsOf(1024, 141);
             // An index call option, 30 days from expiry, strike 2500.00.
             int expiry = (int)(DateTime.Today.AddDays(30) - new DateTime(1980, 1, 1)).TotalSeconds;
             Db.Execute("REPLACE INTO tbl_ScripMaster (nMarketSegmentId, nToken, sSymbol, sInstrumentName, nExpiryDate, nStrikePrice, sOptionType) VALUES (16, 106, 'NIFTY', 'OPTIDX', @p0, 250000, 'CE')", expiry);
@@ -67,6 +68,20 @@ namespace AlertEngine.Tests
             Assert.EndsWith("@0@test|", text);
 
             NoAlert("D2001", Ticks.Equity(101, 252000));
+        }
+
+        [Fact]
+        public void AFiredScriptAlertIsRemovedInEverySegment()
+        {
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-SEG16", 2001, new long[] { 16, 141 }));
+            Fire("D-SEG16", Ticks.Equity(141, 251000));
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-SEG1024", 2001, new long[] { 1024, 141 }));
+            Fire("D-SEG1024", Ticks.Equity(141, 251000, segment: 1024));
+
+            // Had the fired row stayed in the segment's window, a later subscriber would be matched twice.
+            AlertEngineFixture.Subscribe(engine, Request.Make(Request.Add, "D-SEGLATER", 2001, new long[] { 1024, 141 }, recurring: true));
+            Fire("D-SEGLATER", Ticks.Equity(141, 252000, segment: 1024));
+            Assert.Null(engine.NextText("D-SEGLATER", 2000));
         }
 
         [Fact]

@@ -287,11 +287,16 @@ namespace AlertEngine.Tests
         /// <summary>The instruments the tests trade, with the previous day's statistics.</summary>
         public static void Instruments(params int[] tokens)
         {
-            Execute("REPLACE INTO tbl_MarketSegment VALUES (16, 'NSE EQ')");
+            InstrumentsOf(Ticks.Segment, tokens);
+        }
+
+        public static void InstrumentsOf(int segment, params int[] tokens)
+        {
+            Execute("REPLACE INTO tbl_MarketSegment VALUES (@p0, @p1)", segment, segment == Ticks.Segment ? "NSE EQ" : "SEG" + segment);
             foreach (int token in tokens)
             {
-                Execute("REPLACE INTO tbl_ScripMaster (nMarketSegmentId, nToken, sSymbol, sSeries, sInstrumentName) VALUES (16, @p0, @p1, 'EQ', 'EQTY')", token, "SCRIP" + token);
-                Execute("REPLACE INTO tbl_MarketStatistics (nMarketSegmentId, nToken, nOpenPrice, nHighPrice, nLowPrice, nClosingPrice, nTotalQtyTraded) VALUES (16, @p0, 240000, 250000, 235000, 240000, 1000)", token);
+                Execute("REPLACE INTO tbl_ScripMaster (nMarketSegmentId, nToken, sSymbol, sSeries, sInstrumentName) VALUES (@p1, @p0, @p2, 'EQ', 'EQTY')", token, segment, "SCRIP" + token);
+                Execute("REPLACE INTO tbl_MarketStatistics (nMarketSegmentId, nToken, nOpenPrice, nHighPrice, nLowPrice, nClosingPrice, nTotalQtyTraded) VALUES (@p1, @p0, 240000, 250000, 235000, 240000, 1000)", token, segment);
             }
         }
     }
