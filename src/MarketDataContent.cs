@@ -62,7 +62,7 @@ namespace AlertEngine {
             ScriptMaster _ScriptMaster = null;
             switch (SegmentId) {
 
-                case 1:
+                case (int)MarketData.MktSegment.BSE_Bonds:
                     {
 
                         MarketData1 obj_1;
@@ -107,7 +107,7 @@ namespace AlertEngine {
                     }
                     break;
 
-                case 2:
+                case (int)MarketData.MktSegment.CAP:
                     {
 
                         MarketData2 obj_2;
@@ -144,7 +144,7 @@ namespace AlertEngine {
                     }
                     break;
 
-                case 4:
+                case (int)MarketData.MktSegment.FO_FX:
                     {
                         MarketData4 obj_4;
                         if (!dict4.TryGetValue(Token, out obj_4))
@@ -181,7 +181,7 @@ namespace AlertEngine {
 
                     break;
 
-                case 8:
+                case (int)MarketData.MktSegment.FO_DOLLAR1500:
                     {
 
                         MarketData8 obj_8;
@@ -222,7 +222,7 @@ namespace AlertEngine {
                     break;
 
 
-                case 16:
+                case (int)MarketData.MktSegment.Eq:
 
                     {
                         MarketData16 obj_16;
@@ -265,7 +265,7 @@ namespace AlertEngine {
 
                     break;
 
-                case 32:
+                case (int)MarketData.MktSegment.SI:
                     {
 
                         MarketData32 obj_32;
@@ -306,7 +306,7 @@ namespace AlertEngine {
 
                 // Segment 2048 always displays four decimals and ignores the master's
                 // DecimalLocator. Without a master entry the divisor is 10000000 rather than 100.
-                case 2048:
+                case (int)MarketData.MktSegment.BSE_CurrencyFutures:
                     {
 
                         MarketData2048 obj_2048;
@@ -349,7 +349,7 @@ namespace AlertEngine {
 
                 // Cases from here on have no braces, so obj_256 and the later variables share the
                 // switch's scope and their names must stay distinct.
-                case 256:
+                case (int)MarketData.MktSegment.FO:
 
                     MarketData256 obj_256;
                     if (!dict256.TryGetValue(Token, out obj_256))
@@ -386,7 +386,7 @@ namespace AlertEngine {
                     obj_256.PVolume = nPVolume;
                     break;
 
-                case 257:
+                case (int)MarketData.MktSegment.SLBM:
 
                     MarketData257 obj_257;
                     if (!dict257.TryGetValue(Token, out obj_257))
@@ -424,7 +424,7 @@ namespace AlertEngine {
                     break;
 
                 // Segment 2049 follows the same four-decimal and 10000000 fallback rule as 2048.
-                case 2049:
+                case (int)MarketData.MktSegment.COMMODITY:
 
                     MarketData2049 obj_2049;
                     if (!dict2049.TryGetValue(Token, out obj_2049))
@@ -461,7 +461,7 @@ namespace AlertEngine {
                     obj_2049.PVolume = nPVolume;
                     break;
 
-                case 1024:
+                case (int)MarketData.MktSegment.BSE:
 
                     MarketData1024 obj_1024;
                     if (!dict1024.TryGetValue(Token, out obj_1024))
@@ -498,7 +498,7 @@ namespace AlertEngine {
                     obj_1024.PVolume = nPVolume;
                     break;
 
-                case 1025:
+                case (int)MarketData.MktSegment.BSE_SmeEquity:
 
                     MarketData1025 obj_1025;
                     if (!dict1025.TryGetValue(Token, out obj_1025))
@@ -533,7 +533,7 @@ namespace AlertEngine {
                     obj_1025.PVolume = nPVolume;
                     break;
 
-                case 512:
+                case (int)MarketData.MktSegment.FO_IRD:
 
                     MarketData512 obj_512;
                     if (!dict512.TryGetValue(Token, out obj_512))
@@ -570,7 +570,7 @@ namespace AlertEngine {
                     obj_512.PVolume = nPVolume;
                     break;
 
-                case 128:
+                case (int)MarketData.MktSegment.BSE_RealEstate:
 
                     MarketData128 obj_128;
                     if (!dict128.TryGetValue(Token, out obj_128))
@@ -607,7 +607,7 @@ namespace AlertEngine {
                     obj_128.PVolume = nPVolume;
                     break;
 
-                case 64:
+                case (int)MarketData.MktSegment.CD:
 
                     MarketData64 obj_64;
                     if (!dict64.TryGetValue(Token, out obj_64))
@@ -644,7 +644,7 @@ namespace AlertEngine {
                     obj_64.PVolume = nPVolume;
                     break;
 
-                case 4096:
+                case (int)MarketData.MktSegment.CX:
 
                     MarketData4096 obj_4096;
                     if (!dict4096.TryGetValue(Token, out obj_4096))
@@ -687,7 +687,7 @@ namespace AlertEngine {
                     break;
 
 
-                case 16384:
+                case (int)MarketData.MktSegment.MCX:
 
                     MarketData16384 obj_16384;
                     if (!dict16384.TryGetValue(Token, out obj_16384))
@@ -724,7 +724,7 @@ namespace AlertEngine {
                     obj_16384.PVolume = nPVolume;
                     break;
 
-                case 16385:
+                case (int)MarketData.MktSegment.MF:
 
                     MarketData16385 obj_16385;
                     if (!dict16385.TryGetValue(Token, out obj_16385))
@@ -799,7 +799,7 @@ namespace AlertEngine {
                     break;
 
 
-                case 8388608:
+                case (int)MarketData.MktSegment.FO_FXFUTURE:
 
                     MarketData8388608 obj_8388608;
                     if (!dict8388608.TryGetValue(Token, out obj_8388608))
@@ -855,7 +855,7 @@ namespace AlertEngine {
             switch (SegmentId) {
 
 
-                case 16: {
+                case (int)MarketData.MktSegment.Eq: {
                     MarketData16 obj_16;
                     if (!dict16.TryGetValue(Token, out obj_16)) {
                         //create new instance and put in content
@@ -973,7 +973,7 @@ namespace AlertEngine {
                     return obj_16;
                 }
 
-                case 1: {
+                case (int)MarketData.MktSegment.BSE_Bonds: {
                     MarketData1 obj_1;
                     if (!dict1.TryGetValue(Token, out obj_1)) {
                         //create new instance and put in content
@@ -1059,7 +1059,7 @@ namespace AlertEngine {
                     return obj_1;
                 }
 
-                case 2: {
+                case (int)MarketData.MktSegment.CAP: {
                     MarketData2 obj_2;
                     if (!dict2.TryGetValue(Token, out obj_2)) {
                         //create new instance and put in content
@@ -1145,7 +1145,7 @@ namespace AlertEngine {
                     return obj_2;
                 }
 
-                case 4: {
+                case (int)MarketData.MktSegment.FO_FX: {
                     MarketData4 obj_4;
                     if (!dict4.TryGetValue(Token, out obj_4)) {
                         //create new instance and put in content
@@ -1231,7 +1231,7 @@ namespace AlertEngine {
                     return obj_4;
                 }
 
-                case 8: {
+                case (int)MarketData.MktSegment.FO_DOLLAR1500: {
                     MarketData8 obj_8;
                     if (!dict8.TryGetValue(Token, out obj_8)) {
                         //create new instance and put in content
@@ -1316,7 +1316,7 @@ namespace AlertEngine {
                     return obj_8;
                 }
 
-                case 32: {
+                case (int)MarketData.MktSegment.SI: {
                     MarketData32 obj_32;
                     if (!dict32.TryGetValue(Token, out obj_32)) {
                         //create new instance and put in content
@@ -1404,7 +1404,7 @@ namespace AlertEngine {
 
                 // Same four-decimal display and 10000000 fallback divisor as segment 2048 in
                 // FillMktStatData.
-                case 2048: {
+                case (int)MarketData.MktSegment.BSE_CurrencyFutures: {
                     MarketData2048 obj_2048;
                     if (!dict2048.TryGetValue(Token, out obj_2048)) {
                         //create new instance and put in content
@@ -1490,7 +1490,7 @@ namespace AlertEngine {
                     return obj_2048;
                 }
 
-                case 256: {
+                case (int)MarketData.MktSegment.FO: {
                     MarketData256 obj_256;
                     if (!dict256.TryGetValue(Token, out obj_256)) {
                         //create new instance and put in content
@@ -1576,7 +1576,7 @@ namespace AlertEngine {
                     return obj_256;
                 }
 
-                case 257: {
+                case (int)MarketData.MktSegment.SLBM: {
                     MarketData257 obj_257;
                     if (!dict257.TryGetValue(Token, out obj_257)) {
                         //create new instance and put in content
@@ -1664,7 +1664,7 @@ namespace AlertEngine {
 
                 // Same four-decimal display and 10000000 fallback divisor as segment 2049 in
                 // FillMktStatData.
-                case 2049: {
+                case (int)MarketData.MktSegment.COMMODITY: {
                     MarketData2049 obj_2049;
                     if (!dict2049.TryGetValue(Token, out obj_2049)) {
                         //create new instance and put in content
@@ -1750,7 +1750,7 @@ namespace AlertEngine {
                     return obj_2049;
                 }
 
-                case 1024: {
+                case (int)MarketData.MktSegment.BSE: {
                     MarketData1024 obj_1024;
                     if (!dict1024.TryGetValue(Token, out obj_1024)) {
                         //create new instance and put in content
@@ -1836,7 +1836,7 @@ namespace AlertEngine {
                 }
 
 
-                case 1025: {
+                case (int)MarketData.MktSegment.BSE_SmeEquity: {
                     MarketData1025 obj_1025;
                     if (!dict1025.TryGetValue(Token, out obj_1025)) {
                         //create new instance and put in content
@@ -1921,7 +1921,7 @@ namespace AlertEngine {
                     return obj_1025;
                 }
 
-                case 512: {
+                case (int)MarketData.MktSegment.FO_IRD: {
                     MarketData512 obj_512;
                     if (!dict512.TryGetValue(Token, out obj_512)) {
                         //create new instance and put in content
@@ -2007,7 +2007,7 @@ namespace AlertEngine {
                     return obj_512;
 
                 }
-                case 128: {
+                case (int)MarketData.MktSegment.BSE_RealEstate: {
                     MarketData128 obj_128;
                     if (!dict128.TryGetValue(Token, out obj_128)) {
                         //create new instance and put in content
@@ -2093,7 +2093,7 @@ namespace AlertEngine {
                     return obj_128;
                 }
 
-                case 64: {
+                case (int)MarketData.MktSegment.CD: {
                     MarketData64 obj_64;
                     if (!dict64.TryGetValue(Token, out obj_64)) {
                         //create new instance and put in content
@@ -2179,7 +2179,7 @@ namespace AlertEngine {
                     return obj_64;
                 }
 
-                case 4096: {
+                case (int)MarketData.MktSegment.CX: {
                     MarketData4096 obj_4096;
                     if (!dict4096.TryGetValue(Token, out obj_4096)) {
                         //create new instance and put in content
@@ -2272,7 +2272,7 @@ namespace AlertEngine {
                     return null;
                 }
 
-                case 16384: {
+                case (int)MarketData.MktSegment.MCX: {
                     MarketData16384 obj_16384;
                     if (!dict16384.TryGetValue(Token, out obj_16384)) {
                         //create new instance and put in content
@@ -2360,7 +2360,7 @@ namespace AlertEngine {
 
                 }
 
-                case 16385: {
+                case (int)MarketData.MktSegment.MF: {
                     MarketData16385 obj_16385;
                     if (!dict16385.TryGetValue(Token, out obj_16385)) {
                         //create new instance and put in content
@@ -2534,7 +2534,7 @@ namespace AlertEngine {
 
                 }
 
-                case 8388608: {
+                case (int)MarketData.MktSegment.FO_FXFUTURE: {
                     MarketData8388608 obj_8388608;
                     if (!dict8388608.TryGetValue(Token, out obj_8388608)) {
                         //create new instance and put in content
