@@ -8,7 +8,7 @@
 //    OptionSymbol* constructors, the strike by nPriceBdAttribute in DataAccess, and market
 //    prices by 100 in MarketData.Calculate*.
 //  * r, v and q are PERCENT per year, so 7 means 7%. They reach the program as whole numbers:
-//    QueryInputs / arrInput is a long[] (LoadPredefinedQuery.cs:392, 1564-1570), slots [4],
+//    QueryInputs / arrInput is a long[] (LoadQueryFromDB and AddQueryInOptionWindow), slots [4],
 //    [5] and [6] go to the OptionSymbol* constructors unscaled, and from there to
 //    MarketData.Calculate*IV/PerTh and MarketGreekOptionData. Fractions such as 0.07 cannot be
 //    sent that way. The same values also go straight into BSCallPrice/BSPutPrice, which have no
