@@ -2,7 +2,7 @@
  * maker's file-encryption library (DOTNETZFED.dll) that the program calls through DllImport.
  * Mono maps those names here (AlertEngine.exe.config). There is no console window: the title is
  * kept in memory, no window is found, and the window calls answer as for no window.
- * DecryptFileEx encrypts nothing: it copies the input file to the output file. */
+ * DecryptFileEx decrypts nothing: it copies the input file to the output file. */
 #include <stdio.h>
 #include <string.h>
 
