@@ -236,8 +236,8 @@ namespace AlertEngine
         /// </summary>
         void ProcessBcastStruct(object objMktdata, int MarketSegmentId)
         {
-                // Segments with no case here are dropped; some cases use bare numbers instead of
-                // ExchangeType members.
+                // Segments with no case here are dropped; 16348 has no MktSegment member, so it
+                // stays a bare number.
                 switch (MarketSegmentId)
                 {
                     case (int)ExchangeType.tagExchangeMCXFO:
@@ -250,7 +250,7 @@ namespace AlertEngine
                         SendBcastPacket(oMarketData2);
                         break;
 
-                    case 4:
+                    case (int)MarketData.MktSegment.FO_FX:
                         MarketData4 oMarketData4 = objMktdata as MarketData4;
                         SendBcastPacket(oMarketData4);
                         break;
@@ -269,7 +269,7 @@ namespace AlertEngine
                         SendBcastPacket(oMarketData32);
                         break;
 
-                    case 64:
+                    case (int)MarketData.MktSegment.CD:
                         MarketData64 oMarketData64 = objMktdata as MarketData64;
                         SendBcastPacket(oMarketData64);
                         break;
@@ -279,40 +279,40 @@ namespace AlertEngine
                         SendBcastPacket(oMarketData128);
                         break;
 
-                    case 256:
+                    case (int)MarketData.MktSegment.FO:
                         MarketData256 oMarketData256 = objMktdata as  MarketData256;
                         SendBcastPacket(oMarketData256);
                         break;
-                    case 257:
+                    case (int)MarketData.MktSegment.SLBM:
                         MarketData257 oMarketData257 = objMktdata as  MarketData257;
                         SendBcastPacket(oMarketData257);
                         break;
-                    case 512:
+                    case (int)MarketData.MktSegment.FO_IRD:
                     MarketData512 oMarketData512_1 = objMktdata as MarketData512;
                     SendBcastPacket(oMarketData512_1);
                     break;
 
-                    case 1024:
+                    case (int)MarketData.MktSegment.BSE:
                         MarketData1024 oMarketData1024 = objMktdata as MarketData1024;
                         SendBcastPacket(oMarketData1024);
                         break;
 
-                    case 1025:
+                    case (int)MarketData.MktSegment.BSE_SmeEquity:
                         MarketData1025 oMarketData1025 = objMktdata as MarketData1025;
                         SendBcastPacket(oMarketData1025);
                         break;
 
-                    case 2048:
+                    case (int)MarketData.MktSegment.BSE_CurrencyFutures:
                         MarketData2048 oMarketData2048 = objMktdata as MarketData2048;
                         SendBcastPacket(oMarketData2048);
                         break;
 
-                    case 2049:
+                    case (int)MarketData.MktSegment.COMMODITY:
                         MarketData2049 oMarketData2049= objMktdata as MarketData2049;
                         SendBcastPacket(oMarketData2049);
                         break;
 
-                    case 4096:
+                    case (int)MarketData.MktSegment.CX:
                         MarketData4096 oMarketData4096 = objMktdata as MarketData4096;
                         SendBcastPacket(oMarketData4096);
                         break;
@@ -320,16 +320,16 @@ namespace AlertEngine
                         MarketData16348 oMarketData16348 = objMktdata as MarketData16348;
                         SendBcastPacket(oMarketData16348);
                         break;
-                    case 16384:
+                    case (int)MarketData.MktSegment.MCX:
                         MarketData16384 oMarketData16384 = objMktdata as MarketData16384;
                         SendBcastPacket(oMarketData16384);
                         break;
-                    case 8388608:
+                    case (int)MarketData.MktSegment.FO_FXFUTURE:
                         MarketData8388608 oMarketData1638 = objMktdata as MarketData8388608;
                         SendBcastPacket(oMarketData1638);
                         break;
 
-                    case 16385:
+                    case (int)MarketData.MktSegment.MF:
                         MarketData16385 oMarketData16385 = objMktdata as MarketData16385;
                         SendBcastPacket(oMarketData16385);
                         break;
