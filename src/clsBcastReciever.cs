@@ -288,8 +288,8 @@ namespace AlertEngine
                         SendBcastPacket(oMarketData257);
                         break;
                     case (int)MarketData.MktSegment.FO_IRD:
-                    MarketData512 oMarketData512_1 = objMktdata as MarketData512;
-                    SendBcastPacket(oMarketData512_1);
+                    MarketData512 oMarketData512 = objMktdata as MarketData512;
+                    SendBcastPacket(oMarketData512);
                     break;
 
                     case (int)MarketData.MktSegment.BSE:
@@ -325,8 +325,8 @@ namespace AlertEngine
                         SendBcastPacket(oMarketData16384);
                         break;
                     case (int)MarketData.MktSegment.FO_FXFUTURE:
-                        MarketData8388608 oMarketData1638 = objMktdata as MarketData8388608;
-                        SendBcastPacket(oMarketData1638);
+                        MarketData8388608 oMarketData8388608 = objMktdata as MarketData8388608;
+                        SendBcastPacket(oMarketData8388608);
                         break;
 
                     case (int)MarketData.MktSegment.MF:
