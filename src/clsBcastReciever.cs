@@ -53,10 +53,10 @@ namespace AlertEngine
             REMOTE_MULTICAST_IP_ADDRESS = piniNesper.GetString("BROADCAST", "REMOTE_MULTICAST_IP_ADDRESS", "");
             REMOTE_UDP_IP_ADDRESS = piniNesper.GetString("BROADCAST", "REMOTE_UDP_IP_ADDRESS", "");
             LOCAL_UDP_IP_ADDRESS = piniNesper.GetString("BROADCAST", "LOCAL_UDP_IP_ADDRESS", "");
-            REMOTE_UDP_PORT = (int)piniNesper.GetInt32("BROADCAST", "REMOTE_UDP_PORT", 9999);
-            SKIP_FACTOR = (int)piniNesper.GetInt32("BROADCAST", "SKIP_FACTOR", 0);
+            REMOTE_UDP_PORT = piniNesper.GetInt32("BROADCAST", "REMOTE_UDP_PORT", 9999);
+            SKIP_FACTOR = piniNesper.GetInt32("BROADCAST", "SKIP_FACTOR", 0);
             // Set before the receiver starts, so the first packets are decoded with it too.
-            flagLongShort = (int)piniNesper.GetInt32("OTHER_SETTINGS", "SHORT_MARKET_SEGMENT", 0);
+            flagLongShort = piniNesper.GetInt32("OTHER_SETTINGS", "SHORT_MARKET_SEGMENT", 0);
             StartBcast(REMOTE_MULTICAST_IP_ADDRESS, REMOTE_UDP_IP_ADDRESS, LOCAL_UDP_IP_ADDRESS, REMOTE_UDP_PORT,SKIP_FACTOR);
             
         }
