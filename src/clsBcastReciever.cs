@@ -185,11 +185,10 @@ namespace AlertEngine
                     case 1:
                         {
                             var shortPacket = objBcastMsg as byte[];
-                            var iLength = shortPacket.Length;
                             // Inserts two zero bytes after the first 24 bytes, e.g. a 100-byte
                             // packet becomes 102 bytes with the original bytes 24 onwards starting
                             // at offset 26, to match the layout of the long-segment header.
-                            objBcastPacket = new byte[iLength + 2];
+                            objBcastPacket = new byte[shortPacket.Length + 2];
                             System.Buffer.BlockCopy(shortPacket, 0, objBcastPacket, 0, 24);
                             System.Buffer.BlockCopy(shortPacket, 24, objBcastPacket, 26, shortPacket.Length - 24);
                             break;
