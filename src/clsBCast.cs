@@ -1,5 +1,5 @@
 
 namespace AlertEngine
 {
-    public delegate void SendBcast(object strdata);
+    public delegate void SendBcast(object objMarketData);
 }

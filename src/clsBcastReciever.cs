@@ -336,12 +336,12 @@ namespace AlertEngine
         }
         /// <summary>
         /// Raises the static event only when it has subscribers; the argument is a market data
-        /// object, not a string, despite its name.
+        /// object.
         /// </summary>
-        public void SendBcastPacket(object strMessage)
+        public void SendBcastPacket(object objMarketData)
         {
             if (SendBacstEvent != null)
-                SendBacstEvent(strMessage);
+                SendBacstEvent(objMarketData);
         }
     }
 }
