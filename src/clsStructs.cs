@@ -34,7 +34,7 @@ namespace AlertEngine
                     // input read from index 0, so a non-zero startIndex still needs startIndex +
                     // structSize <= byteData.Length.
                     Marshal.Copy(localData, startIndex, ptr, structSize);
-                    StructObject = (Object)Marshal.PtrToStructure(ptr, t);
+                    StructObject = Marshal.PtrToStructure(ptr, t);
                 }
                 finally
                 {
