@@ -44,8 +44,7 @@ namespace AlertEngine
                     {
                         this.ExercisePrice = scriptmaster.nStrikePrice;
                         // Whole days from today: expiry tomorrow gives 1, past dates negative.
-                        TimeSpan ts = DataAccess.getDate(scriptmaster.nExpiryDate) - DateTime.Today;
-                        this.TimeToMaturity = ts.Days;
+                        this.TimeToMaturity = (DataAccess.getDate(scriptmaster.nExpiryDate) - DateTime.Today).Days;
                         // A type starting with C in either case gives 1; "PE" gives 0.
                         this.IsCE = scriptmaster.sOptionType.ToUpper().StartsWith("C") ? 1 : 0;
                     }

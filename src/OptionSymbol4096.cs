@@ -46,8 +46,7 @@ namespace AlertEngine
                         this.ExercisePrice = scriptmaster.nStrikePrice;
                         // Whole days from today's midnight: expiry tomorrow gives 1, today 0, past
                         // dates negative.
-                        TimeSpan ts = DataAccess.getDate(scriptmaster.nExpiryDate) - DateTime.Today;
-                        this.TimeToMaturity = ts.Days;
+                        this.TimeToMaturity = (DataAccess.getDate(scriptmaster.nExpiryDate) - DateTime.Today).Days;
                         // Any type starting with C in either case gives 1, so "ce" is 1 and "PE"
                         // is 0.
                         this.IsCE = scriptmaster.sOptionType.ToUpper().StartsWith("C") ? 1 : 0;
