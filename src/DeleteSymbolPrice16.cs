@@ -4,8 +4,8 @@ using System;
 namespace AlertEngine
 {
     /// <summary>
-    /// Unlike the other numbered variants, this one also has a parameterless constructor and
-    /// Update, so one instance can be reused for new values.
+    /// Like DeleteSymbolPrice1024, and unlike the other numbered variants, this one also has a
+    /// parameterless constructor and Update, so one instance can be reused for new values.
     /// </summary>
     [Serializable]
     public class DeleteSymbolPrice16

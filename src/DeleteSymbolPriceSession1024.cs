@@ -3,8 +3,8 @@ namespace AlertEngine
     using System;
 
     /// <summary>
-    /// This is the only DeleteSymbolPrice type that can be built empty and refilled later through
-    /// Update.
+    /// Like DeleteSymbolPrice16, and unlike the other DeleteSymbolPrice types, this one can be
+    /// built empty and refilled later through Update.
     /// </summary>
     [Serializable]
     public class DeleteSymbolPrice1024
