@@ -498,7 +498,7 @@ namespace AlertEngine
     }
 
     /// <summary>
-    /// SymbolPriceInput8_1 through SymbolPriceInput8_6 share SymbolPriceInput8's constructor.
+    /// SymbolPriceInput8_1 through SymbolPriceInput8_6 repeat SymbolPriceInput8's constructor.
     /// Changing the parameter list of one does not change the others, so each must be edited on its
     /// own.
     /// </summary>

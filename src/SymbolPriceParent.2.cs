@@ -1059,8 +1059,7 @@ namespace AlertEngine
     public class SymbolPriceInput16348_1 : SymbolPriceParent {
 
         /// <summary>
-        /// Last seven-argument type in this group, built the same way as SymbolPriceInput16348 and
-        /// kept distinct only by its type name.
+        /// Built the same way as SymbolPriceInput16348 and kept distinct only by its type name.
         /// </summary>
         public SymbolPriceInput16348_1(long pMarketsegmentId, long pToken, double pPriceValue, long QueryStamp, int PredefinedId, String strFormat, long pPQID) {
             this.MarketSegment = pMarketsegmentId;
