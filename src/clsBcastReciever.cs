@@ -235,8 +235,7 @@ namespace AlertEngine
         /// </summary>
         void ProcessBcastStruct(object objMktdata, int MarketSegmentId)
         {
-                // Segments with no case here are dropped; 16348 has no MktSegment member, so it
-                // stays a bare number.
+                // Segments with no case here are dropped.
                 switch (MarketSegmentId)
                 {
                     case (int)ExchangeType.tagExchangeMCXFO:
