@@ -1125,9 +1125,9 @@ namespace AlertEngine
                             clsDealerId objDealerId;
                             if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(objOptionSymbol.PredefinedQueryId, out objDealerId))
                             {
-                                for (int i1 = 0; i1 < objDealerId.dictDealerInfo.Count; i1++)
+                                for (int j = 0; j < objDealerId.dictDealerInfo.Count; j++)
                                 {
-                                    clsMketSegId sObjInfo = objDealerId.dictDealerInfo.ElementAt(i1).Value;
+                                    clsMketSegId sObjInfo = objDealerId.dictDealerInfo.ElementAt(j).Value;
 
                                     clsQueryInfo objQueryInfo;
                                     TokenInfo objTokeno;
@@ -1149,11 +1149,11 @@ namespace AlertEngine
                                             blnFlagShowAlertWriteInlog = true;
                                         }
                                         if (strSendToEbuzz.Trim() == "1")
-                                            SendMessageToeBuzz(objDealerId.GroupCode, objDealerId.dictDealerInfo.ElementAt(i1).Key,
+                                            SendMessageToeBuzz(objDealerId.GroupCode, objDealerId.dictDealerInfo.ElementAt(j).Key,
                                                   strResult, objDealerId.SubscriptionType, objOptionSymbol.MarketSegment, objOptionSymbol.Token,
                                                   objOptionSymbol.PQID, longDate, objOptionSymbol.PriceValue, objDealerId.Remarks);
                                         else
-                                            SendResponseToClient(objDealerId.dictDealerInfo.ElementAt(i1).Key, objDealerId.GroupCode, Queryid, strResult,
+                                            SendResponseToClient(objDealerId.dictDealerInfo.ElementAt(j).Key, objDealerId.GroupCode, Queryid, strResult,
                                                 longDate, objDealerId.SubscriptionType, objMarket.MarketSegment, objMarket.Token);
 
                                         if (!objTokeno.ReoccuranceFlag)
