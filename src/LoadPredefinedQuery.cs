@@ -1114,11 +1114,11 @@ namespace AlertEngine
 
                     for (int i = 0; i < e.NewEvents.Length; i++)
                     {
-                        Pair<object, IDictionary<string, object>> objI = ebean[i].Underlying as Pair<object, IDictionary<string, object>>;
-                        Dictionary<string, object> objRuleI = objI.First as Dictionary<string, object>;
-                        EventBean objEventbeanI = objRuleI.ElementAt(0).Value as EventBean;
+                        Pair<object, IDictionary<string, object>> objPair = ebean[i].Underlying as Pair<object, IDictionary<string, object>>;
+                        Dictionary<string, object> objRule = objPair.First as Dictionary<string, object>;
+                        EventBean objEventbean = objRule.ElementAt(0).Value as EventBean;
 
-                        objOptionSymbol = (SymbolPriceParent)objEventbeanI.Underlying;
+                        objOptionSymbol = (SymbolPriceParent)objEventbean.Underlying;
 
                         if (objOptionSymbol.PredefinedQueryId == (long)Queryid)
                         {
