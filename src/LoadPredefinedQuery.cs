@@ -128,7 +128,7 @@ namespace AlertEngine
         uint Queryid;
         EventBean[] ebean;
         MarketData objMarket;
-        SymbolPriceParent objOptionSymbol;
+        SymbolPriceParent objSymbolPrice;
         string Result1;
 
         /// <summary>
@@ -1118,12 +1118,12 @@ namespace AlertEngine
                         Dictionary<string, object> objRule = objPair.First as Dictionary<string, object>;
                         EventBean objEventbean = objRule.ElementAt(0).Value as EventBean;
 
-                        objOptionSymbol = (SymbolPriceParent)objEventbean.Underlying;
+                        objSymbolPrice = (SymbolPriceParent)objEventbean.Underlying;
 
-                        if (objOptionSymbol.PredefinedQueryId == (long)Queryid)
+                        if (objSymbolPrice.PredefinedQueryId == (long)Queryid)
                         {
                             clsDealerId objDealerId;
-                            if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(objOptionSymbol.PredefinedQueryId, out objDealerId))
+                            if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(objSymbolPrice.PredefinedQueryId, out objDealerId))
                             {
                                 for (int j = 0; j < objDealerId.dictDealerInfo.Count; j++)
                                 {
@@ -1143,15 +1143,15 @@ namespace AlertEngine
                                             // and token.
                                             if (!objTokeno.ReoccuranceFlag)
                                             {
-                                                DeleteFromPredefinedWindow(objOptionSymbol.PredefinedQueryId, objOptionSymbol.MarketSegment, objOptionSymbol.Token);
+                                                DeleteFromPredefinedWindow(objSymbolPrice.PredefinedQueryId, objSymbolPrice.MarketSegment, objSymbolPrice.Token);
                                             }
 
                                             blnFlagShowAlertWriteInlog = true;
                                         }
                                         if (strSendToEbuzz.Trim() == "1")
                                             SendMessageToeBuzz(objDealerId.GroupCode, objDealerId.dictDealerInfo.ElementAt(j).Key,
-                                                  strResult, objDealerId.SubscriptionType, objOptionSymbol.MarketSegment, objOptionSymbol.Token,
-                                                  objOptionSymbol.PQID, longDate, objOptionSymbol.PriceValue, objDealerId.Remarks);
+                                                  strResult, objDealerId.SubscriptionType, objSymbolPrice.MarketSegment, objSymbolPrice.Token,
+                                                  objSymbolPrice.PQID, longDate, objSymbolPrice.PriceValue, objDealerId.Remarks);
                                         else
                                             SendResponseToClient(objDealerId.dictDealerInfo.ElementAt(j).Key, objDealerId.GroupCode, Queryid, strResult,
                                                 longDate, objDealerId.SubscriptionType, objMarket.MarketSegment, objMarket.Token);
