@@ -129,7 +129,7 @@ namespace AlertEngine
         EventBean[] ebean;
         MarketData objMarket;
         SymbolPriceParent objSymbolPrice;
-        string Result1;
+        string strResultTemplate;
 
         /// <summary>
         /// Shared delete events for the Eq and BSE segments. DeleteFromPredefinedWindow updates
@@ -820,11 +820,11 @@ namespace AlertEngine
                 // the join placing the market data second in the row.
                 Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
                 MarketData objMarket = ((((Dictionary<string, Object>)objUserInfo.First).ElementAt(1).Value as EventBean).Underlying as MarketData);
-                string Result1 = ((Dictionary<string, Object>)objUserInfo.Second)["Result"].ToString();
+                string strResultTemplate = ((Dictionary<string, Object>)objUserInfo.Second)["Result"].ToString();
 
                 // The template keeps a literal {0} where the price value goes. Each row fills it
                 // in below with its own PriceValue.
-                string strResult = GetOptionAlertResultString(Result1, objMarket, 0);
+                string strResult = GetOptionAlertResultString(strResultTemplate, objMarket, 0);
 
                 for (int i = 0; i < e.NewEvents.Length; i++)
                 {
@@ -918,9 +918,9 @@ namespace AlertEngine
 
                     Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
                     MarketData objMarket = ((((Dictionary<string, Object>)objUserInfo.First).ElementAt(1).Value as EventBean).Underlying as MarketData);
-                    string Result1 = ((Dictionary<string, Object>)objUserInfo.Second)["Result"].ToString();
+                    string strResultTemplate = ((Dictionary<string, Object>)objUserInfo.Second)["Result"].ToString();
 
-                    string strResult = GetInputAlertResultString(Result1, objMarket, 0);
+                    string strResult = GetInputAlertResultString(strResultTemplate, objMarket, 0);
 
                     for (int i = 0; i < e.NewEvents.Length; i++)
                     {
@@ -1021,10 +1021,10 @@ namespace AlertEngine
 
                     Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
                     MarketData objMarket = objUserInfo.First as MarketData;
-                    string Result1 = objUserInfo.Second["Result"].ToString();
+                    string strResultTemplate = objUserInfo.Second["Result"].ToString();
                     string localRecieveTime = objMarket.localRecieveTime;
 
-                    string strResult = GetOneTimeResultString(Result1, objMarket, 0, localRecieveTime);
+                    string strResult = GetOneTimeResultString(strResultTemplate, objMarket, 0, localRecieveTime);
 
                     clsDealerId objDealerId;
                     if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(Queryid, out objDealerId))
@@ -1102,7 +1102,7 @@ namespace AlertEngine
 
                     Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
                     objMarket = ((((Dictionary<string, Object>)objUserInfo.First).ElementAt(1).Value as EventBean).Underlying as MarketData);
-                    Result1 = objUserInfo.Second["Result"].ToString();
+                    strResultTemplate = objUserInfo.Second["Result"].ToString();
 
                     // Reset once per engine update, not per row. At most one log entry and one window
                     // delete happen for the whole update.
@@ -1110,7 +1110,7 @@ namespace AlertEngine
 
                     string localrecvtime = objMarket.localRecieveTime;
 
-                    string strResult = GetResultString(Result1, objMarket, 0, localrecvtime);
+                    string strResult = GetResultString(strResultTemplate, objMarket, 0, localrecvtime);
 
                     for (int i = 0; i < e.NewEvents.Length; i++)
                     {
