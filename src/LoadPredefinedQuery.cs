@@ -165,22 +165,22 @@ namespace AlertEngine
                 Attributes("Query").First().Value;
 
             // NoofDays is passed as the argument of the Audit procedure.
-            string stQuery1 = queryElem.Where(c => c.Attribute("Name").Value == "Audit").
+            string strNoofDays = queryElem.Where(c => c.Attribute("Name").Value == "Audit").
                 Attributes("NoofDays").First().Value;
 
-            ExcecuteSTP(strQuery, stQuery1);
+            ExcecuteSTP(strQuery, strNoofDays);
 
-            long no = 0;
-            // If MinRange is missing or not a number, TryParse leaves no at 0 and UpdateOnStartup
+            long nMinRange = 0;
+            // If MinRange is missing or not a number, TryParse leaves nMinRange at 0 and UpdateOnStartup
             // is called with 0. If the UserInputQuery element itself is missing, FirstOrDefault
             // returns null and reading Value throws.
             long.TryParse(elePredefinedQueryXMLObject.Descendants("UserInputQuery").
-                Attributes("MinRange").FirstOrDefault().Value, out no);
+                Attributes("MinRange").FirstOrDefault().Value, out nMinRange);
 
             strQuery = queryElem.Where(c => c.Attribute("Name").Value == "UpdateOnStartup").
                 Attributes("Query").First().Value;
 
-            ExcecuteSTP(strQuery, no.ToString());
+            ExcecuteSTP(strQuery, nMinRange.ToString());
 
             ErrorLog.WriteLog("Startup STP has been executed.");
 
