@@ -1564,14 +1564,14 @@ namespace AlertEngine
                             // The array has 10 slots, and AddQueryInOptionWindow reads slots 2 to
                             // 8. An InputValues string with fewer than 10 parts leaves the
                             // trailing slots at 0. One with more than 11 parts overruns the array.
-                            long[] arrInput1 = new long[10];
-                            arrInput1[0] = MktSegId;
-                            arrInput1[1] = TokenNo;
+                            long[] arrOptionInput = new long[10];
+                            arrOptionInput[0] = MktSegId;
+                            arrOptionInput[1] = TokenNo;
                             for (int i = 2; i < arrInput.Length - 1; i++)
                             {
-                                arrInput1[i] = Convert.ToInt32(arrInput[i]);
+                                arrOptionInput[i] = Convert.ToInt32(arrInput[i]);
                             }
-                            AddQueryInOptionWindow(TokenNo, MktSegId, QueryStampid, QueryId, arrInput1);
+                            AddQueryInOptionWindow(TokenNo, MktSegId, QueryStampid, QueryId, arrOptionInput);
                         }
                         else
                         {
