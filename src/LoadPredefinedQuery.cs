@@ -1022,9 +1022,8 @@ namespace AlertEngine
                     Pair<object, IDictionary<string, object>> objUserInfo = ((Pair<object, IDictionary<string, object>>)ebean[0].Underlying);
                     MarketData objMarket = objUserInfo.First as MarketData;
                     string strResultTemplate = objUserInfo.Second["Result"].ToString();
-                    string localRecieveTime = objMarket.localRecieveTime;
 
-                    string strResult = GetOneTimeResultString(strResultTemplate, objMarket, 0, localRecieveTime);
+                    string strResult = GetOneTimeResultString(strResultTemplate, objMarket, 0, objMarket.localRecieveTime);
 
                     clsDealerId objDealerId;
                     if (objDictPredefinedQuery.dictPredefinedId.TryGetValue(Queryid, out objDealerId))
@@ -1108,9 +1107,7 @@ namespace AlertEngine
                     // delete happen for the whole update.
                     blnFlagShowAlertWriteInlog = false;
 
-                    string localrecvtime = objMarket.localRecieveTime;
-
-                    string strResult = GetResultString(strResultTemplate, objMarket, 0, localrecvtime);
+                    string strResult = GetResultString(strResultTemplate, objMarket, 0, objMarket.localRecieveTime);
 
                     for (int i = 0; i < e.NewEvents.Length; i++)
                     {
