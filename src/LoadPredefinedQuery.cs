@@ -1426,7 +1426,7 @@ namespace AlertEngine
                 objTagNesperAlertResult.tagMsgeHeader.TimeStamp1 = string.Empty;
                 // The header is built for segment 16, then its segment is overwritten with the
                 // real segment on the next lines.
-                objTagNesperAlertResult.tagMsgeHeader = GetMsgHeader(TimeStamp, 16);
+                objTagNesperAlertResult.tagMsgeHeader = GetMsgHeader(TimeStamp, (int)MarketData.MktSegment.Eq);
                 objTagNesperAlertResult.AlertSubscriptionType = iAlertSubType;
                 objTagNesperAlertResult.tagMsgeHeader.MarketSegmentId = MktSegment;
                 objTagNesperAlertResult.Token = Token;
