@@ -74,7 +74,7 @@ namespace AlertEngine
 			{
 				// These three segments show the strike with four decimals, all others with two,
 				// for example 1234.5 becomes "1234.5000" or "1234.50".
-				String sStrikePriceFormat =  (nMarketSegmentId == 2048 || nMarketSegmentId == 1024 || nMarketSegmentId == 268435456 /*268435456 for ZEUS*/)? string.Format("{0:0.0000}",nStrikePrice): string.Format("{0:0.00}",nStrikePrice);
+				String sStrikePriceFormat =  (nMarketSegmentId == (int)MarketData.MktSegment.BSE_CurrencyFutures || nMarketSegmentId == (int)MarketData.MktSegment.BSE || nMarketSegmentId == 268435456 /*268435456 for ZEUS*/)? string.Format("{0:0.0000}",nStrikePrice): string.Format("{0:0.00}",nStrikePrice);
 				// The double space before the expiry date is part of the produced text, so code
 				// that matches on these names depends on it.
 				sAssetName = string.Format("{0} {1} {2}  {3} {4} {5}", sMarketSegmentName, sInstrumentName, sSymbol, nExpiryDate_Date , sStrikePriceFormat, sOptionType) ;
