@@ -425,15 +425,15 @@ namespace AlertEngine
                     // A row that fails a cast is logged and skipped, and the remaining rows still
                     // load. The five statistics fall back to 0 when blank or not numeric. The
                     // price columns must convert, or the row is skipped.
-                    int marketData = (Int32)dr["nMarketSegmentId"];
+                    int marketSegmentId = (Int32)dr["nMarketSegmentId"];
                     int token = (Int32)dr["nToken"];
                     MarketDataContent mdc;
                     // One MarketDataContent is kept per segment id. Later rows for the same
                     // segment are passed to it with their own token.
-                    if (!dictMarketDataMarketStats.TryGetValue(marketData, out mdc))
+                    if (!dictMarketDataMarketStats.TryGetValue(marketSegmentId, out mdc))
                     {
-                        mdc = new MarketDataContent(marketData, token);
-                        dictMarketDataMarketStats.Add(marketData, mdc);
+                        mdc = new MarketDataContent(marketSegmentId, token);
+                        dictMarketDataMarketStats.Add(marketSegmentId, mdc);
                     }
                     long high52Week = 0;
                     long.TryParse(Convert.ToString(dr["nFiftyTwoWeekHigh"]), out high52Week);
@@ -445,7 +445,7 @@ namespace AlertEngine
                     long.TryParse(Convert.ToString(dr["nTotalValueTraded"]), out ttv);
                     long ttq = 0;
                     long.TryParse(Convert.ToString(dr["nTotalQtyTraded"]), out ttq);
-                    mdc.FillMktStatData(token, marketData, Convert.ToInt64(dr["nOpenPrice"]), Convert.ToInt64(dr["nHighPrice"]), Convert.ToInt64(dr["nLowPrice"]), Convert.ToInt64(dr["nClosingPrice"]), high52Week, low52Week, oi, ttv, ttq);
+                    mdc.FillMktStatData(token, marketSegmentId, Convert.ToInt64(dr["nOpenPrice"]), Convert.ToInt64(dr["nHighPrice"]), Convert.ToInt64(dr["nLowPrice"]), Convert.ToInt64(dr["nClosingPrice"]), high52Week, low52Week, oi, ttv, ttq);
                 }
                 catch (Exception ex)
                 {
@@ -499,16 +499,16 @@ namespace AlertEngine
 
             foreach (DataRow dr in Scriptdt.Rows)
             {
-                int marketData = (Int32)dr["nMarketSegmentId"];
+                int marketSegmentId = (Int32)dr["nMarketSegmentId"];
                 int token = (Int32)dr["nToken"];
                 // A duplicate segment and token pair keeps the first row loaded. Unlike the
                 // statistics loader, a failed cast here stops the whole load.
-                if (!dictScriptMaster.ContainsKey(marketData))
+                if (!dictScriptMaster.ContainsKey(marketSegmentId))
                 {
                     Dictionary<int, ScriptMaster> dictScript = new Dictionary<int, ScriptMaster>();
-                    dictScriptMaster.Add(marketData, dictScript);
+                    dictScriptMaster.Add(marketSegmentId, dictScript);
                 }
-                if (!dictScriptMaster[marketData].ContainsKey(token))
+                if (!dictScriptMaster[marketSegmentId].ContainsKey(token))
                 {
                     string symbol = (string)dr["sSymbol"];
                     string series = (string)dr["sSeries"];
@@ -562,8 +562,8 @@ namespace AlertEngine
                         ErrorLog.WriteLog(ex.GetBaseException().ToString());
                     }
                     
-                    ScriptMaster sm = new ScriptMaster(marketData, token, symbol, series, instrument, instrumentname, expiryDate, strikePrice, opttype, nPriceDen, nPriceNum, nAVMBuyMargin, nAVMSellMargin, nRegularLot, DivideBy100, FormatString);
-                    dictScriptMaster[marketData].Add(token, sm);
+                    ScriptMaster sm = new ScriptMaster(marketSegmentId, token, symbol, series, instrument, instrumentname, expiryDate, strikePrice, opttype, nPriceDen, nPriceNum, nAVMBuyMargin, nAVMSellMargin, nRegularLot, DivideBy100, FormatString);
+                    dictScriptMaster[marketSegmentId].Add(token, sm);
                 }
             }
         }
