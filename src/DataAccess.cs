@@ -517,15 +517,15 @@ namespace AlertEngine
                     int expiryDate = (Int32)dr["nExpiryDate"];
                     double strikePrice = 0;
                     string opttype = (string)dr["sOptionType"];
-                    double DivideBy100 = (double)dr["nPriceBdAttribute"];
+                    double PriceDivisor = (double)dr["nPriceBdAttribute"];
                     // The strike is divided by nPriceBdAttribute only when that divisor is
                     // positive and the strike is not negative. For example, 250000 with divisor
                     // 100 gives 2500. When the divisor is zero or less, the strike stays 0.
-                    if (DivideBy100 > 0)
+                    if (PriceDivisor > 0)
                     {
                         if (Convert.ToDouble(dr["nStrikePrice"]) >= 0)
                         {
-                            strikePrice = (Convert.ToDouble(dr["nStrikePrice"]) / DivideBy100);
+                            strikePrice = (Convert.ToDouble(dr["nStrikePrice"]) / PriceDivisor);
                         }
                         else
                         {
@@ -533,17 +533,17 @@ namespace AlertEngine
                         }
                     }
                     string FormatString = "{0:f2}";
-                    if (DivideBy100 > 0)
+                    if (PriceDivisor > 0)
                     {
                         // The number of decimals is the digit count of the divisor's integer part
                         // minus one, so 100 gives "{0:f2}" and 10000 gives "{0:f4}".
-                        FormatString = "{0:f" + Convert.ToString(DivideBy100.ToString().Split('.')[0].Length - 1) + "}";
+                        FormatString = "{0:f" + Convert.ToString(PriceDivisor.ToString().Split('.')[0].Length - 1) + "}";
                     }
                     else
                     {
                         // A divisor of zero or less is stored as 100. Its format string keeps the
                         // default of two decimals.
-                        DivideBy100 = 100;
+                        PriceDivisor = 100;
                     }
                     int nPriceDen, nPriceNum, nAVMBuyMargin, nAVMSellMargin, nRegularLot;
                     nPriceDen = nPriceNum = nAVMBuyMargin = nAVMSellMargin = nRegularLot = 0;
@@ -562,7 +562,7 @@ namespace AlertEngine
                         ErrorLog.WriteLog(ex.GetBaseException().ToString());
                     }
                     
-                    ScriptMaster sm = new ScriptMaster(marketSegmentId, token, symbol, series, instrument, instrumentname, expiryDate, strikePrice, opttype, nPriceDen, nPriceNum, nAVMBuyMargin, nAVMSellMargin, nRegularLot, DivideBy100, FormatString);
+                    ScriptMaster sm = new ScriptMaster(marketSegmentId, token, symbol, series, instrument, instrumentname, expiryDate, strikePrice, opttype, nPriceDen, nPriceNum, nAVMBuyMargin, nAVMSellMargin, nRegularLot, PriceDivisor, FormatString);
                     dictScriptMaster[marketSegmentId].Add(token, sm);
                 }
             }
