@@ -415,8 +415,7 @@ namespace AlertEngine
 
         internal static void FillMarketStatistics()
         {
-            string qry = MktStatQuery;
-            DataTable Marketdt = GetDataTable(qry);
+            DataTable Marketdt = GetDataTable(MktStatQuery);
 
             foreach (DataRow dr in Marketdt.Rows)
             {
@@ -456,15 +455,12 @@ namespace AlertEngine
 
         internal static DataTable LoadUserDefinedQueries()
         {
-            string qry = QuerDefineAlertQuery;            
-            DataTable dt = GetDataTable(qry);
-            return dt;
+            return GetDataTable(QuerDefineAlertQuery);
         }
         internal static long GetMaxQueryStampID()
         {
             long MaxQueryStampId = 0;
-            string qry = MaxQueryStamIDQuery;
-            DataTable dt = GetDataTable(qry);
+            DataTable dt = GetDataTable(MaxQueryStamIDQuery);
             if (dt != null)
             {
                 foreach (DataRow dr in dt.Rows)
@@ -480,8 +476,7 @@ namespace AlertEngine
         {
             try
             {
-                var qry = MktSegmentMasterQuery;
-                var dtScriptMaster = GetDataTable(qry);
+                var dtScriptMaster = GetDataTable(MktSegmentMasterQuery);
 
                 // ToDictionary throws on a duplicate segment id, and the previous map is then
                 // kept. Names are stored in upper case.
@@ -494,8 +489,7 @@ namespace AlertEngine
         }
         internal static void FillScriptMasters()
         {
-            var query = ScripMasterQuery;
-            var Scriptdt = GetDataTable(query);
+            var Scriptdt = GetDataTable(ScripMasterQuery);
 
             foreach (DataRow dr in Scriptdt.Rows)
             {
@@ -693,7 +687,6 @@ namespace AlertEngine
         /// </summary>
         public static byte[] SetStructInfo(int Token, int MarketSeg, long[] QuryInput, object objRequest, int iQueryIndex)
         {
-            byte[] byteStructInfo;
             clsStructs.structClientAlert structQuery;
             clsStructs.tagNesperPredefinedMultipleAlert structReq = (clsStructs.tagNesperPredefinedMultipleAlert)objRequest;
             var SingleQuery = structReq.AlertQuery[iQueryIndex];
@@ -708,8 +701,7 @@ namespace AlertEngine
             structQuery.CarryForwardFlag = SingleQuery.CarryForwardFlag;
             structQuery.QueryInputs = QuryInput;
             structQuery.strRemark = structReq.strRemark;
-            byteStructInfo = clsStructs.GetBytesFromStruct(structQuery);
-            return byteStructInfo;
+            return clsStructs.GetBytesFromStruct(structQuery);
         }
         
         public static void InsertSubcribeQueryEqueue(object AddQuery)
@@ -799,12 +791,10 @@ namespace AlertEngine
         public static System.DateTime getDate(long pdblDate)
         {
             if (pdblDate == 0) { return dtBaseDate; }
-            DateTime adodate;
             // The value is shifted by a fixed number of seconds before being added to the 1970
             // base. Zero is a special case and returns the base date unchanged.
             pdblDate = pdblDate + 315532800;
-            adodate = dtBaseDate.AddSeconds(pdblDate);
-            return adodate;
+            return dtBaseDate.AddSeconds(pdblDate);
         }
         internal static void UpdateQuery(object objRequest, int iQueryCount, string EPLStatment, byte[] byteStructInfo)
         {
