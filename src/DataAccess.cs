@@ -476,11 +476,11 @@ namespace AlertEngine
         {
             try
             {
-                var dtScriptMaster = GetDataTable(MktSegmentMasterQuery);
+                var dtMarketSegment = GetDataTable(MktSegmentMasterQuery);
 
                 // ToDictionary throws on a duplicate segment id, and the previous map is then
                 // kept. Names are stored in upper case.
-                dictMerketSegmentMaster = dtScriptMaster.AsEnumerable().ToDictionary(c => c.Field<int>("nOMMktSegId"), d => d.Field<string>("sMktSegName").ToUpper());
+                dictMerketSegmentMaster = dtMarketSegment.AsEnumerable().ToDictionary(c => c.Field<int>("nOMMktSegId"), d => d.Field<string>("sMktSegName").ToUpper());
             }
             catch (Exception ex)
             {
