@@ -929,9 +929,9 @@ namespace AlertEngine
         /// <summary>
         /// Runs on the configured server's connection through InsertQuery, which logs any error.
         /// </summary>
-        private static void DeleteAlert(string sbDeleteQry)
+        private static void DeleteAlert(string strDeleteQry)
         {
-            InsertQuery(sbDeleteQry);
+            InsertQuery(strDeleteQry);
         }
 
         public static int GetDateinTotalSec()
