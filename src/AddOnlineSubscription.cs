@@ -428,19 +428,19 @@ namespace AlertEngine
         /// is one-time but nothing is cached, it is registered for execution and the method returns
         /// false. Queries that are not one-time always return false.
         /// </summary>
-        private bool CheckForOneTimeExecutable(int strQUeryId, int mktSeg, int Token, clsStructs.tagNesperPredefinedMultipleAlert objAlert, Int16 AlertSubscritionType)
+        private bool CheckForOneTimeExecutable(int iQueryId, int mktSeg, int Token, clsStructs.tagNesperPredefinedMultipleAlert objAlert, Int16 AlertSubscritionType)
         {
             Dictionary<int, Dictionary<int, OneTimeExecutableQueryDef>> dictmktSeg;
             bool blnIsResultToBeSent = false;
             // One-time queries are keyed by the query id as a string, not as an int.
-            if (Program.objLoadPredefinedQuery.dictOnetimeExecutableQuery.TryGetValue(strQUeryId.ToString(), out dictmktSeg))
+            if (Program.objLoadPredefinedQuery.dictOnetimeExecutableQuery.TryGetValue(iQueryId.ToString(), out dictmktSeg))
             {
                 Dictionary<int, OneTimeExecutableQueryDef> dictToken;
                 OneTimeExecutableQueryDef objOneTimeExecutableQueryDef;
                 if (dictmktSeg.TryGetValue(mktSeg, out dictToken) && dictToken.TryGetValue(Token, out objOneTimeExecutableQueryDef))
                 {
                     string strResult = objOneTimeExecutableQueryDef.Result;
-                    Program.objLoadPredefinedQuery.SendResponseToClient(objAlert.DealerId, objAlert.GroupCode, Convert.ToUInt32(strQUeryId), strResult, objOneTimeExecutableQueryDef.TimeStamp, AlertSubscritionType, mktSeg, Token);
+                    Program.objLoadPredefinedQuery.SendResponseToClient(objAlert.DealerId, objAlert.GroupCode, Convert.ToUInt32(iQueryId), strResult, objOneTimeExecutableQueryDef.TimeStamp, AlertSubscritionType, mktSeg, Token);
                     //res,Instrument
                     blnIsResultToBeSent = true;
                     //no need to update the interval list as the time
@@ -448,7 +448,7 @@ namespace AlertEngine
                 }
                 else
                 {
-                    Program.objLoadPredefinedQuery.AddForOneTimeExec(strQUeryId);
+                    Program.objLoadPredefinedQuery.AddForOneTimeExec(iQueryId);
                 }
             }
             return blnIsResultToBeSent;
