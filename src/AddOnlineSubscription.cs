@@ -460,23 +460,23 @@ namespace AlertEngine
         /// </summary>
         private void DeleteAlert(clsStructs.tagNesperPredefinedMultipleAlert objMultiAlertReq)
         {
-            IEnumerable<KeyValuePair<long, clsDealerId>> objTemp;
-            IEnumerable<KeyValuePair<string, clsMketSegId>> objDelTemp;
+            IEnumerable<KeyValuePair<long, clsDealerId>> objQueryMatches;
+            IEnumerable<KeyValuePair<string, clsMketSegId>> objDealerMatches;
             int iQueryCheck;
             long QueryKey;
             try
             {
                 for (int iQueryCount = 0; iQueryCount < objMultiAlertReq.NoOfRecords; iQueryCount++)
                 {
-                    objTemp = Program.objLoadPredefinedQuery.objDictPredefinedQuery.dictPredefinedId.Where(c => c.Key == objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId
+                    objQueryMatches = Program.objLoadPredefinedQuery.objDictPredefinedQuery.dictPredefinedId.Where(c => c.Key == objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId
                              || c.Key == Convert.ToInt64(objMultiAlertReq.AlertQuery[iQueryCount].QueryStampId));
 
-                    if (objTemp.Any())
+                    if (objQueryMatches.Any())
                     {
-                        KeyValuePair<long, clsDealerId> objTemp1 = objTemp.FirstOrDefault();
-                        objDelTemp = objTemp1.Value.dictDealerInfo.Where(c => c.Key == objMultiAlertReq.DealerId);
+                        KeyValuePair<long, clsDealerId> objTemp1 = objQueryMatches.FirstOrDefault();
+                        objDealerMatches = objTemp1.Value.dictDealerInfo.Where(c => c.Key == objMultiAlertReq.DealerId);
                         // Only a dealer subscribed under the matched key may delete it.
-                        if (objDelTemp.Any())
+                        if (objDealerMatches.Any())
                         {
                             //query with parameters and number is not null and common for all dealer
                             if (Program.objLoadPredefinedQuery.dictInputAlertQuery.ContainsKey(objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId))
@@ -500,7 +500,7 @@ namespace AlertEngine
                             else
                             {   //for option n alert
                                 iQueryCheck = DefineQueryRange(objMultiAlertReq.AlertQuery[iQueryCount].PreDefinedQueryId);
-                                QueryKey = objTemp.FirstOrDefault().Key;
+                                QueryKey = objQueryMatches.FirstOrDefault().Key;
                                 // The dealer is removed before DisposeQuery is called on the
                                 // shared key. The query id decides which DB table the rows are
                                 // deleted from.
