@@ -473,8 +473,7 @@ namespace AlertEngine
 
                     if (objQueryMatches.Any())
                     {
-                        KeyValuePair<long, clsDealerId> objTemp1 = objQueryMatches.FirstOrDefault();
-                        objDealerMatches = objTemp1.Value.dictDealerInfo.Where(c => c.Key == objMultiAlertReq.DealerId);
+                        objDealerMatches = objQueryMatches.FirstOrDefault().Value.dictDealerInfo.Where(c => c.Key == objMultiAlertReq.DealerId);
                         // Only a dealer subscribed under the matched key may delete it.
                         if (objDealerMatches.Any())
                         {
