@@ -439,8 +439,7 @@ namespace AlertEngine
                 OneTimeExecutableQueryDef objOneTimeExecutableQueryDef;
                 if (dictmktSeg.TryGetValue(mktSeg, out dictToken) && dictToken.TryGetValue(Token, out objOneTimeExecutableQueryDef))
                 {
-                    string strResult = objOneTimeExecutableQueryDef.Result;
-                    Program.objLoadPredefinedQuery.SendResponseToClient(objAlert.DealerId, objAlert.GroupCode, Convert.ToUInt32(iQueryId), strResult, objOneTimeExecutableQueryDef.TimeStamp, AlertSubscritionType, mktSeg, Token);
+                    Program.objLoadPredefinedQuery.SendResponseToClient(objAlert.DealerId, objAlert.GroupCode, Convert.ToUInt32(iQueryId), objOneTimeExecutableQueryDef.Result, objOneTimeExecutableQueryDef.TimeStamp, AlertSubscritionType, mktSeg, Token);
                     //res,Instrument
                     blnIsResultToBeSent = true;
                     //no need to update the interval list as the time
