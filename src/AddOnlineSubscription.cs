@@ -77,7 +77,6 @@ namespace AlertEngine
 
         private void ProcesRequest(object objRequest)
         {
-            string strEPL = string.Empty;
             // Requests are routed by runtime type name. Any other type is dropped without logging.
             switch (objRequest.GetType().Name)
             {
@@ -199,7 +198,6 @@ namespace AlertEngine
                                     int iMktSegId = objMultiAlertReq.MultipleTokens[iToken].MarketSegmentId;
                                     int Token = objMultiAlertReq.MultipleTokens[iToken].Token;
 
-                                    string strExtraCondition = string.Empty;
                                     clsMketSegId objdictMktSegId;
                                     if (!objDealer.dictDealerInfo.TryGetValue(objMultiAlertReq.DealerId, out objdictMktSegId))
                                     {
