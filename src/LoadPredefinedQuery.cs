@@ -1465,9 +1465,9 @@ namespace AlertEngine
         /// Price ticks from the feed are queued, and sendBcastToNesper pushes them into the engine
         /// on the queue's thread.
         /// </summary>
-        private void clsBcastReciever_SendBacstEvent(object strdata)
+        private void clsBcastReciever_SendBacstEvent(object objMarketData)
         {
-            objMsgbcastQueue.Enqueue(strdata);
+            objMsgbcastQueue.Enqueue(objMarketData);
         }
 
         private void sendBcastToNesper(object objMarket)
