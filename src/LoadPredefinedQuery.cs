@@ -414,116 +414,116 @@ namespace AlertEngine
                 // The same concatenation as the statement name, as a number. For example, 3001 and
                 // 16 give 300116. For a segment id with many digits, the result can exceed int
                 // range and Convert.ToInt32 throws; the catch below then logs it.
-                int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+                int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
                 // Segments that are not listed fall to default, so no option row is added. The
                 // statement above is still created.
                 switch (MarketsegmentId)
                 {
                     case ((int)MarketData.MktSegment.Eq):
-                        OptionSymbol16 objOpt16 = new OptionSymbol16(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol16 objOpt16 = new OptionSymbol16(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt16);
                         break;
 
                     case ((int)MarketData.MktSegment.BSE):
-                        OptionSymbol1024 objOpt1024 = new OptionSymbol1024(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol1024 objOpt1024 = new OptionSymbol1024(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt1024);
                         break;
 
                     case ((int)MarketData.MktSegment.MF):
-                        OptionSymbol16385 objOpt16385 = new OptionSymbol16385(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol16385 objOpt16385 = new OptionSymbol16385(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt16385);
                         break;
 
                     case ((int)MarketData.MktSegment.SI):
-                        OptionSymbol32 objOpt32 = new OptionSymbol32(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol32 objOpt32 = new OptionSymbol32(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt32);
                         break;
 
                     case ((int)MarketData.MktSegment.BSE_SmeEquity):
-                        OptionSymbol1025 objOpt1025 = new OptionSymbol1025(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol1025 objOpt1025 = new OptionSymbol1025(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt1025);
                         break;
 
                     case ((int)MarketData.MktSegment.BSE_CurrencyFutures):
-                        OptionSymbol2048 objOpt2048 = new OptionSymbol2048(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol2048 objOpt2048 = new OptionSymbol2048(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt2048);
                         break;
 
                     case ((int)MarketData.MktSegment.CD):
-                        OptionSymbol64 objOpt64 = new OptionSymbol64(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol64 objOpt64 = new OptionSymbol64(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt64);
                         break;
 
                     case ((int)MarketData.MktSegment.FO):
-                        OptionSymbol256 objOpt256 = new OptionSymbol256(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol256 objOpt256 = new OptionSymbol256(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt256);
                         break;
 
                     case ((int)MarketData.MktSegment.BSE_Bonds):
-                        OptionSymbol1 objOpt1 = new OptionSymbol1(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol1 objOpt1 = new OptionSymbol1(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt1);
                         break;
 
                     case ((int)MarketData.MktSegment.BSE_RealEstate):
-                        OptionSymbol128 objOpt128 = new OptionSymbol128(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol128 objOpt128 = new OptionSymbol128(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt128);
                         break;
 
                     case ((int)MarketData.MktSegment.CAP):
-                        OptionSymbol2 objOpt2 = new OptionSymbol2(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol2 objOpt2 = new OptionSymbol2(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt2);
                         break;
 
                     case ((int)MarketData.MktSegment.SLBM):
-                        OptionSymbol257 objOpt257 = new OptionSymbol257(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol257 objOpt257 = new OptionSymbol257(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt257);
                         break;
 
                     case ((int)MarketData.MktSegment.COMMODITY):
-                        OptionSymbol2049 objOpt2049 = new OptionSymbol2049(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol2049 objOpt2049 = new OptionSymbol2049(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt2049);
                         break;
 
                     case ((int)MarketData.MktSegment.CX):
-                        OptionSymbol4096 objOpt4096 = new OptionSymbol4096(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol4096 objOpt4096 = new OptionSymbol4096(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt4096);
                         break;
 
                     case ((int)MarketData.MktSegment.MCX):
-                        OptionSymbol16384 objOpt16384 = new OptionSymbol16384(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol16384 objOpt16384 = new OptionSymbol16384(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt16384);
                         break;
 
                     case ((int)MarketData.MktSegment.FO_IRD):
-                        OptionSymbol512 objOpt512 = new OptionSymbol512(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol512 objOpt512 = new OptionSymbol512(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt512);
                         break;
 
                     case ((int)MarketData.MktSegment.FO_DOLLAR1500):
-                        OptionSymbol8 objOpt8 = new OptionSymbol8(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol8 objOpt8 = new OptionSymbol8(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt8);
                         break;
 
                     case ((int)MarketData.MktSegment.FO_FX):
-                        OptionSymbol4 objOpt4 = new OptionSymbol4(MarketsegmentId, Token, arrInput[2], QueryStamp, strid,
+                        OptionSymbol4 objOpt4 = new OptionSymbol4(MarketsegmentId, Token, arrInput[2], QueryStamp, nPredefinedSegmentId,
                                                     arrInput[3], arrInput[4], arrInput[5], arrInput[6], arrInput[7], arrInput[8], PredefinedId);
                         epAlertService.EPRuntime.SendEvent(objOpt4);
                         break;
@@ -2050,7 +2050,7 @@ namespace AlertEngine
                 CreateNamedWindowForInput(MarketsegmentId);
 
                 // This value is not used. Each Split method computes its own id.
-                Int64 strid = Convert.ToInt64(PredefinedId.ToString() + MarketsegmentId);
+                Int64 nPredefinedSegmentId = Convert.ToInt64(PredefinedId.ToString() + MarketsegmentId);
 
                 switch (MarketsegmentId)
                 {
@@ -2166,37 +2166,37 @@ namespace AlertEngine
         {
             SymbolPriceParent objSymbol = null;
 
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput16_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput16_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput16_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput16_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput16_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput16(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2207,37 +2207,37 @@ namespace AlertEngine
         {
             SymbolPriceParent objSymbol = null;
 
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput1024_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1024_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput1024_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1024_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput1024_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1024_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput1024_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1024_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput1024_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1024_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput1024(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1024(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2248,37 +2248,37 @@ namespace AlertEngine
         {
             SymbolPriceParent objSymbol = null;
 
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput16385_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16385_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput16385_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16385_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput16385_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16385_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput16385_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16385_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput16385_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16385_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput16385(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16385(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2289,37 +2289,37 @@ namespace AlertEngine
         {
             SymbolPriceParent objSymbol = null;
 
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput32_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput32_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput32_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput32_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput32_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput32_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput32_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput32_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput32_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput32_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput32(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput32(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2330,37 +2330,37 @@ namespace AlertEngine
         {
             SymbolPriceParent objSymbol = null;
 
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput1025_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1025_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput1025_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1025_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput1025_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1025_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput1025_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1025_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput1025_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1025_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput1025(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1025(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2370,37 +2370,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput2048_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2048_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput2048_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2048_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput2048_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2048_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput2048_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2048_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput2048_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2048_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput2048(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2048(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2410,37 +2410,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput64_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput64_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput64_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput64_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput64_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput64_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput64_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput64_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput64_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput64_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput64(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput64(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2450,37 +2450,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput256_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput256_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput256_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput256_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput256_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput256_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput256_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput256_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput256_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput256_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput256(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput256(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2490,37 +2490,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput1_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput1_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput1_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput1_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput1_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2530,37 +2530,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput128_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput128_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput128_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput128_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput128_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput128_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput128_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput128_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput128_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput128_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput128(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput128(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2570,37 +2570,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput2_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput2_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput2_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput2_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput2_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2610,37 +2610,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput257_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput257_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput257_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput257_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput257_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput257_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput257_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput257_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput257_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput257_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput257(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput257(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2650,37 +2650,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput2049_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2049_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput2049_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2049_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput2049_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2049_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput2049_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2049_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput2049_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2049_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput2049(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput2049(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2690,37 +2690,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput4096_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4096_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput4096_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4096_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput4096_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4096_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput4096_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4096_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput4096_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4096_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput4096(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4096(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2730,37 +2730,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput16384_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16384_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput16384_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16384_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput16384_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16384_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput16384_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16384_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput16384_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16384_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput16384(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput16384(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2770,37 +2770,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput512_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput512_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput512_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput512_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput512_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput512_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput512_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput512_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput512_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput512_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput512(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput512(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2810,37 +2810,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput8_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput8_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput8_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput8_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput8_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput8(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2850,37 +2850,37 @@ namespace AlertEngine
             string strFormat, long pPQID)
         {
             SymbolPriceParent objSymbol = null;
-            int strid = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
+            int nPredefinedSegmentId = Convert.ToInt32(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput4_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput4_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput4_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput4_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput4_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
@@ -2892,37 +2892,37 @@ namespace AlertEngine
             SymbolPriceParent objSymbol = null;
             // For segment 8388608 the concatenation has 11 digits, for example 3001 and 8388608
             // give 30018388608. That exceeds int range, so a long is used here.
-            long strid = Convert.ToInt64(PredefinedId.ToString() + MarketsegmentId);
+            long nPredefinedSegmentId = Convert.ToInt64(PredefinedId.ToString() + MarketsegmentId);
 
             if (PredefinedId >= 3001 && PredefinedId <= 3005)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_1");
-                objSymbol = new SymbolPriceInput8388608_1(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8388608_1(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3006 && PredefinedId <= 3015)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_2");
-                objSymbol = new SymbolPriceInput8388608_2(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8388608_2(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3016 && PredefinedId <= 3025)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_3");
-                objSymbol = new SymbolPriceInput8388608_3(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8388608_3(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3026 && PredefinedId <= 3040)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_4");
-                objSymbol = new SymbolPriceInput8388608_4(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8388608_4(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3041 && PredefinedId <= 3060)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "_5");
-                objSymbol = new SymbolPriceInput8388608_5(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8388608_5(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
             else if (PredefinedId >= 3061 && PredefinedId <= 3064)
             {
                 AddEPLForInput(PredefinedId, MarketsegmentId, "");
-                objSymbol = new SymbolPriceInput8388608(MarketsegmentId, Token, pPriceValue, QueryStamp, strid, strFormat, pPQID);
+                objSymbol = new SymbolPriceInput8388608(MarketsegmentId, Token, pPriceValue, QueryStamp, nPredefinedSegmentId, strFormat, pPQID);
             }
 
             epAlertService.EPRuntime.SendEvent(objSymbol);
