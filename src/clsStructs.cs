@@ -319,7 +319,7 @@ namespace AlertEngine
             public int HighPrice;
             public int LowPrice;
             [MarshalAs(UnmanagedType.Struct)]
-            public TagMCXOpenInterestDetailsbESTfIVE OIDetails;
+            public TagMCXOpenInterestDetailsBestFive OIDetails;
             public int NumberOfTrades;
             public int LifeTimeHigh;
             public int LifeTimeLow;
@@ -349,7 +349,7 @@ namespace AlertEngine
         }
 
         /// <summary>
-        /// Five ints, 20 bytes. TagMCXOpenInterestDetailsbESTfIVE has the identical layout.
+        /// Five ints, 20 bytes. TagMCXOpenInterestDetailsBestFive has the identical layout.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct TagOpenInterestDetails
@@ -362,7 +362,7 @@ namespace AlertEngine
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        public struct TagMCXOpenInterestDetailsbESTfIVE
+        public struct TagMCXOpenInterestDetailsBestFive
         {
             public int OpenInterest;
             public int OpenInterestHigh;
