@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 
 namespace AlertEngine
 {
-    #region Define Public Constant for ALErtEngine
+    #region Define Public Constant for AlertEngine
     public static class AlertEngineConstants
     {
         public const string ErrMsg = "Invalid Licence For Alert Engine. Please Contact Contoso Corp.";

@@ -92,8 +92,8 @@ namespace AlertEngine
         public static string GetLocalIPAddress()
         {
             string VarIPAddress = "";
-            IPHostEntry HosTEntry = Dns.GetHostEntry(Dns.GetHostName());
-            foreach (IPAddress ipAddress in HosTEntry.AddressList)
+            IPHostEntry hostEntry = Dns.GetHostEntry(Dns.GetHostName());
+            foreach (IPAddress ipAddress in hostEntry.AddressList)
             {
                 if (ipAddress.AddressFamily.ToString() == "InterNetwork")
                 {

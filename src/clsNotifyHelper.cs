@@ -13,7 +13,7 @@ namespace AlertEngine
         private NotifyIcon notificationIcon;
         private bool isBalloonTipClicked;
         public delegate void NotifyOnClick();
-        private event NotifyOnClick notifyOnCLickEvent;
+        private event NotifyOnClick notifyOnClickEvent;
         private string ServiceAgentIconFileName = "AlertEngine.ico";
         private string NotificaitonBalloonTitle = "Nesper Alert Engine";
         #endregion
@@ -36,7 +36,7 @@ namespace AlertEngine
             notificationIcon.BalloonTipClicked += new EventHandler(notificationIcon_BalloonTipClicked);
             notificationIcon.Click += new EventHandler(notificationIcon_Click);
             // The handler runs synchronously on whatever thread raises the event.
-            notifyOnCLickEvent += new NotifyOnClick(NotifyOnClickHandler);
+            notifyOnClickEvent += new NotifyOnClick(NotifyOnClickHandler);
 
             AddMenuItems();
         }
@@ -100,7 +100,7 @@ namespace AlertEngine
             notificationIcon.ShowBalloonTip(minute * 1000, NotificaitonBalloonTitle, message, ToolTipIcon.Info);
 
             // Does not return until a click sets the flag.
-            notifyOnCLickEvent();
+            notifyOnClickEvent();
         }
         #endregion
 
